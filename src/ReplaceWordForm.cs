@@ -861,7 +861,7 @@ namespace ReplaceSource
 		private void Form1_Load(object sender, System.EventArgs e)
 		{
 			// These are positions in the array returned by Encoding.GetEncodings(), not code
-			// pages. Each must be below that array's length.
+			// pages. A position not below that array's length (Mono's is shorter) is left out.
 			int[] RegEncodeEnum=new int[]{139,138,79,23,24,26,39,40,101,123,124,125,126,127,25};
 
 
@@ -881,6 +881,7 @@ namespace ReplaceSource
 			//----------------------------
 			for(int i=0;i<RegEncodeEnum.Length;i++)
 			{
+				if(RegEncodeEnum[i]>=m_EncodeList.Length) continue;
 				m_EncodIndexList.Add(RegEncodeEnum[i]);
 				// Combo item i and m_EncodIndexList[i] describe the same encoding, so both lists
 				// must always change together.
@@ -1577,8 +1578,6 @@ namespace ReplaceSource
 				this.orgWordDataGridViewTextBoxColumn,
 				this.replaceWordDataGridViewTextBoxColumn});
 			this.m_RaplaceDataGridView.ContextMenuStrip = this.m_ContextMenuStrip;
-			this.m_RaplaceDataGridView.DataMember = "ReplaceTable";
-			this.m_RaplaceDataGridView.DataSource = this.m_DataSet;
 			resources.ApplyResources(this.m_RaplaceDataGridView, "m_RaplaceDataGridView");
 			this.m_RaplaceDataGridView.Name = "m_RaplaceDataGridView";
 			this.m_RaplaceDataGridView.RowTemplate.Height = 21;
@@ -1589,11 +1588,11 @@ namespace ReplaceSource
 			// Column1
 			// 
 			this.Column1.DataPropertyName = "ReplaceMethodColumn";
-			this.Column1.DataSource = this.m_DataSet;
-			this.Column1.DisplayMember = "ReplaceMethod.ReplaceMethoNameColumn";
+			this.Column1.DataSource = this.m_ReplaceMethodDable;
+			this.Column1.DisplayMember = "ReplaceMethoNameColumn";
 			resources.ApplyResources(this.Column1, "Column1");
 			this.Column1.Name = "Column1";
-			this.Column1.ValueMember = "ReplaceMethod.KeyColumn";
+			this.Column1.ValueMember = "KeyColumn";
 			// 
 			// m_DataSet
 			// 
@@ -1765,13 +1764,13 @@ namespace ReplaceSource
 			// 
 			// m_SetAllReplaceMethodDropDownComboBox1
 			// 
-			this.m_SetAllReplaceMethodDropDownComboBox1.DataSource = this.m_DataSet;
-			this.m_SetAllReplaceMethodDropDownComboBox1.DisplayMember = "ReplaceMethod.ReplaceMethoNameColumn";
+			this.m_SetAllReplaceMethodDropDownComboBox1.DataSource = this.m_ReplaceMethodDable;
+			this.m_SetAllReplaceMethodDropDownComboBox1.DisplayMember = "ReplaceMethoNameColumn";
 			this.m_SetAllReplaceMethodDropDownComboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_SetAllReplaceMethodDropDownComboBox1.FormattingEnabled = true;
 			resources.ApplyResources(this.m_SetAllReplaceMethodDropDownComboBox1, "m_SetAllReplaceMethodDropDownComboBox1");
 			this.m_SetAllReplaceMethodDropDownComboBox1.Name = "m_SetAllReplaceMethodDropDownComboBox1";
-			this.m_SetAllReplaceMethodDropDownComboBox1.ValueMember = "ReplaceMethod.KeyColumn";
+			this.m_SetAllReplaceMethodDropDownComboBox1.ValueMember = "KeyColumn";
 			// 
 			// m_ChangeAllUnitbutton
 			// 
@@ -1900,6 +1899,8 @@ namespace ReplaceSource
 			this.m_ReplaceMethodSetingPanel.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.m_RaplaceDataGridView)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.m_DataSet)).EndInit();
+			this.m_RaplaceDataGridView.DataMember = "ReplaceTable";
+			this.m_RaplaceDataGridView.DataSource = this.m_DataSet;
 			((System.ComponentModel.ISupportInitialize)(this.m_ReplaceTable)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.m_ReplaceMethodDable)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.dataTable1)).EndInit();
