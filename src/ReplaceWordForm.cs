@@ -285,10 +285,11 @@ namespace ReplaceSource
 							//---------------
 							// 読み込み
 							//---------------
-							StreamReader input=new StreamReader(file_arry);
-							// The output encoding comes from a fixed position in m_EncodeList, so
-							// Form1_Load must have filled that array first.
-							StreamWriter output=new StreamWriter(outfilename, false, m_EncodeList[139]);
+							// The file is read and written in the encoding chosen in m_EnCodecomboBox;
+							// its entry in m_EncodIndexList is the position in m_EncodeList.
+							Encoding encoding=m_EncodeList[(int)m_EncodIndexList[m_EnCodecomboBox.SelectedIndex]];
+							StreamReader input=new StreamReader(file_arry,encoding);
+							StreamWriter output=new StreamWriter(outfilename, false, encoding);
 
 							//---------------
 							// 置き換える
@@ -411,7 +412,7 @@ namespace ReplaceSource
 						{
 							// The result file opens with whatever program is associated with its
 							// extension.
-							Process.Start(SaveResultFile);
+							OpenDocument(SaveResultFile);
 						}
 					}
 				}
@@ -1272,7 +1273,23 @@ namespace ReplaceSource
 			string findingFile=startProdcut+findingPath+nowCuture+"Help.pdf";
 			if(File.Exists(findingFile)==true)
 			{
-				System.Diagnostics.Process.Start(findingFile);
+				OpenDocument(findingFile);
+			}
+		}
+
+		//------------------------
+		// ファイルを開く
+		//------------------------
+		private static void OpenDocument(string path)
+		{
+			// Mono's Process.Start of a document fails on Unix, so xdg-open opens it there.
+			if(Environment.OSVersion.Platform==PlatformID.Unix)
+			{
+				Process.Start("xdg-open","\""+path+"\"");
+			}
+			else
+			{
+				Process.Start(path);
 			}
 		}
 
