@@ -27,4 +27,276 @@ public class JobTests : WindowTest
 		Assert.Equal(Methods, Get<DataTable>("m_ReplaceMethodDable").Rows.Cast<DataRow>().Select(r => r["ReplaceMethoNameColumn"]));
 		Assert.Equal(Methods[0], Get<ComboBox>("m_SetAllReplaceMethodDropDownComboBox1").Text);
 	}
+
+	[Fact]
+	public void AddFolderAddsTheFilesOfTheTreeThatMatchTheKinds()
+	{
+		string cs = Write("a.cs", "x"), h = Write("sub/b.h", "x");
+		Write("c.txt", "x");
+		Get<ComboBox>("m_FileKindComboBox").Text = "*.cs;*.h";
+		Answer(d => { Get<FolderBrowserDialog>("m_FolderBrowserDialog").SelectedPath = Dir; return DialogResult.OK; });
+		Click("m_AddFloderButton");
+		Assert.Equal(new[] { cs, h }, FileNames);
+	}
+
+	[Fact]
+	public void AddFilesAddsTheChosenFiles()
+	{
+		string a = Write("a.txt", "x"), b = Write("b.txt", "x");
+		Get<OpenFileDialog>("m_FileListOpenFileDialog").InitialDirectory = Dir;
+		Answer(FileName("\"a.txt\" \"b.txt\"", "Open"));
+		Click("m_AddFilesButton");
+		Assert.Equal(new[] { a, b }, FileNames);
+	}
+
+	[Fact]
+	public void DroppedFoldersAreExpandedByTheKindsAndDroppedFilesAdded()
+	{
+		string cs = Write("tree/a.cs", "x"), txt = Write("b.txt", "x");
+		Write("tree/c.txt", "x");
+		DragEventArgs files = Drop(Path.Combine(Dir, "tree"), txt), text = new DragEventArgs(new DataObject("plain text"), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+		Call(Form, "FIleList_DragEnter", Files, files);
+		Call(Form, "FIleList_DragEnter", Files, text);
+		Assert.Equal(DragDropEffects.Copy, files.Effect);
+		Assert.Equal(DragDropEffects.None, text.Effect);
+		Call(Form, "FIleList_DragDrop", Files, files);
+		Assert.Equal(new[] { cs, txt }, FileNames);
+	}
+
+	[Fact]
+	public void ClearEmptiesTheFileList()
+	{
+		Files.Items.Add("a");
+		Files.Items.Add("b");
+		Click("m_ClaerFileListButton");
+		Assert.Empty(FileNames);
+	}
+
+	[Fact]
+	public void DeleteMarkedRemovesTheCheckedFiles()
+	{
+		foreach (string name in new[] { "a", "b", "c", "d" }) Files.Items.Add(name);
+		Files.Items[1].Checked = Files.Items[2].Checked = true;
+		Click("m_DeleteButton");
+		Assert.Equal(new[] { "a", "d" }, FileNames);
+	}
+
+	[Fact]
+	public void TheGridEditsTheReplaceListAndNumbersItsRows()
+	{
+		List.Rows.Add("foo", "bar", 0);
+		DataGridView grid = Get<DataGridView>("m_RaplaceDataGridView");
+		grid.Rows[0].Cells[2].Value = "baz";
+		grid.Rows[0].Cells[0].Value = 2;
+		Assert.Equal(new object[] { "foo", "baz", 2 }, List.Rows[0].ItemArray);
+		DataGridViewComboBoxColumn methods = Get<DataGridViewComboBoxColumn>("Column1");
+		Assert.Equal(Methods, ((DataTable)methods.DataSource).Rows.Cast<DataRow>().Select(r => r[methods.DisplayMember]));
+		using (var bitmap = new Bitmap(grid.RowHeadersWidth, 20))
+		using (Graphics graphics = Graphics.FromImage(bitmap))
+		{
+			graphics.Clear(Color.White);
+			Call(grid, "OnRowPostPaint", new DataGridViewRowPostPaintEventArgs(grid, graphics, new Rectangle(0, 0, 100, 20),
+				new Rectangle(0, 0, 100, 20), 7, DataGridViewElementStates.None, "", grid.RowHeadersDefaultCellStyle, true, true));
+			Assert.Contains(Enumerable.Range(0, bitmap.Width), x => bitmap.GetPixel(x, 10).GetBrightness() < 0.5);
+		}
+	}
+
+	[Fact]
+	public void PasteFillsAColumnFromTheClipboardLines()
+	{
+		List.Rows.Add("old", "keep", 1);
+		Clipboard.SetText("one\ntwo");
+		Get<ToolStripMenuItem>("m_PasteOrgToolStripMenuItem").PerformClick();
+		Assert.Equal(new object[] { "one", "keep", 1 }, List.Rows[0].ItemArray);
+		Assert.Equal(new object[] { "two", DBNull.Value, 0 }, List.Rows[1].ItemArray);
+	}
+
+	[Fact]
+	public void SaveListWritesTheReplaceListAsXml()
+	{
+		List.Rows.Add("foo", "bar", 1);
+		string xml = Path.Combine(Dir, "list.xml");
+		Answer(FileName(xml, "Save"));
+		Click("m_SaveListButton");
+		var saved = new DataSet();
+		saved.ReadXml(xml);
+		Assert.Equal(new object[] { "foo", "bar", "1" }, saved.Tables["ReplaceTable"].Rows[0].ItemArray);
+	}
+
+	[Fact]
+	public void LoadListReadsAListByButtonAndByDrop()
+	{
+		List.Rows.Add("foo", "bar", 1);
+		List.WriteXml(Path.Combine(Dir, "list.xml"));
+		List.Clear();
+		List.Rows.Add("other", "row", 0);
+		List.WriteXml(Path.Combine(Dir, "other.xml"));
+		List.Clear();
+		Answer(FileName(Path.Combine(Dir, "list.xml"), "Open"));
+		Click("m_LoadReplaceListButton");
+		Assert.Equal(new object[] { "foo", "bar", 1 }, List.Rows.Cast<DataRow>().Single().ItemArray);
+		Call(Form, "RaplaceDataGridView_DragDrop", null, Drop(Path.Combine(Dir, "other.xml")));
+		Assert.Equal(new object[] { "other", "row", 0 }, List.Rows.Cast<DataRow>().Single().ItemArray);
+	}
+
+	[Fact]
+	public void ClearListEmptiesTheReplaceList()
+	{
+		List.Rows.Add("foo", "bar", 1);
+		Click("m_ClearListButton");
+		Assert.Empty(List.Rows);
+	}
+
+	[Fact]
+	public void SetAllGivesEveryRowTheChosenMethod()
+	{
+		List.Rows.Add("a", "b", 0);
+		List.Rows.Add("c", "d", 1);
+		Get<ComboBox>("m_SetAllReplaceMethodDropDownComboBox1").SelectedIndex = 2;
+		Click("m_ChangeAllUnitbutton");
+		Assert.Equal(new object[] { 2, 2 }, List.Rows.Cast<DataRow>().Select(r => r["ReplaceMethodColumn"]));
+	}
+
+	[Fact]
+	public void ExecuteReplacesInTheListedFilesAndSkipsTheCheckedOnes()
+	{
+		string changed = Write("a.txt", "a foo b\nfoo\n"), skipped = Write("b.txt", "foo\n");
+		Files.Items.Add(skipped).Checked = true;
+		Run(new[] { changed }, new[] { new object[] { "foo", "bar", 0 } });
+		Assert.Equal("a bar b\nbar\n", File.ReadAllText(changed));
+		Assert.Equal("foo\n", File.ReadAllText(skipped));
+		Assert.Equal(new[] { Texts.GetString("TheEndMessage") }, Messages);
+		var progress = Get<PictureInforList.ProgressBarUserControl>("m_progressBarUserControl");
+		Assert.Equal(new uint[] { 2, 1 }, new[] { progress.TotalProgressNum, progress.FinishProgressNum });
+		Assert.False(Get<Button>("m_CancelButton").Enabled);
+	}
+
+	[Fact]
+	public void CancelStopsTheRunAfterTheQuestion()
+	{
+		string first = Write("a.txt", "foo\n"), second = Write("b.txt", "foo\n");
+		var click = new Timer { Interval = 1 };
+		click.Tick += (s, e) => { click.Stop(); Click("m_CancelButton"); };
+		Answer(d => DialogResult.Yes, OK);
+		Files.Items.Add(first);
+		Files.Items.Add(second);
+		List.Rows.Add("foo", "bar", 0);
+		for (int i = 0; i < 3000; i++) List.Rows.Add("x" + i, "y", 2);
+		Get<CheckBox>("m_OutPutResultCheckBox").Checked = false;
+		click.Start();
+		Click("m_ExxcuteButton");
+		Assert.Equal(new[] { Texts.GetString("ConfirmToCancel"), Texts.GetString("TheEndMessage") }, Messages);
+		Assert.Equal("foo\n", File.ReadAllText(second));
+	}
+
+	[Fact]
+	public void TheResultFileIsWrittenAndOpenedWithItsNameTypedDroppedOrChosen()
+	{
+		string file = Write("a.txt", "foo\n"), html = Path.Combine(Dir, "result.html"), opened = Path.Combine(Dir, "opened");
+		Write("bin/xdg-open", "#!/bin/sh\necho \"$1\" > '" + opened + "'\n");
+		System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(Dir, "bin/xdg-open")).WaitForExit();
+		string path = Environment.GetEnvironmentVariable("PATH");
+		Environment.SetEnvironmentVariable("PATH", Path.Combine(Dir, "bin") + ":" + path);
+		try
+		{
+			TextBox name = Get<TextBox>("m_OutResultFileDrop_DragTextBox");
+			Call(name, "textBox2_DragDrop", name, Drop(Path.Combine(Dir, "dropped.csv"), file));
+			Assert.Equal(Path.Combine(Dir, "dropped.csv"), name.Text);
+			Answer(FileName(html, "Save"));
+			Click("m_OutResultButton");
+			Assert.Equal(html, name.Text);
+			Files.Items.Add(file);
+			List.Rows.Add("foo", "bar", 0);
+			Answer(OK);
+			Click("m_ExxcuteButton");
+			Assert.Contains("a.txt 1", File.ReadAllText(html));
+			for (int i = 0; i < 50 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(100);
+			Assert.Equal(html + "\n", File.ReadAllText(opened));
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("PATH", path);
+		}
+	}
+
+	[Fact]
+	public void OtherAddsAnEncodingAndTheListIsKeptForTheNextStart()
+	{
+		Encoding[] all = Get<Encoding[]>("m_EncodeList");
+		int shiftJis = Array.FindIndex(all, e => e.WebName == "shift_jis");
+		Answer(d => { Find<ListBox>(d, l => true).SelectedIndex = shiftJis; return DialogResult.OK; });
+		Click("m_OtherEncodeButton");
+		ComboBox encodings = Get<ComboBox>("m_EnCodecomboBox");
+		string[] items = encodings.Items.Cast<string>().ToArray();
+		Assert.Equal(all[shiftJis].EncodingName, encodings.Text);
+		Form.Close();
+		Open();
+		encodings = Get<ComboBox>("m_EnCodecomboBox");
+		Assert.Equal(items, encodings.Items.Cast<string>());
+		Assert.Equal(all[shiftJis].EncodingName, encodings.Text);
+		Assert.Equal(shiftJis, Get<ArrayList>("m_EncodIndexList")[encodings.SelectedIndex]);
+	}
+
+	[Fact]
+	public void TheFileKindTypedIsFirstAtTheNextStartAndDeleteRemovesAnOpenEntry()
+	{
+		ComboBox kinds = Get<ComboBox>("m_FileKindComboBox");
+		kinds.Text = "*.md";
+		Form.Close();
+		Open();
+		kinds = Get<ComboBox>("m_FileKindComboBox");
+		Assert.Equal("*.md", kinds.Text);
+		Assert.Equal(8, kinds.Items.Count);
+		kinds.DroppedDown = true;
+		kinds.SelectedIndex = 2;
+		object highlighted = kinds.Items[2];
+		Call(kinds, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+		Assert.DoesNotContain(highlighted, kinds.Items.Cast<object>());
+		Assert.Equal(7, kinds.Items.Count);
+	}
+
+	[Fact]
+	public void VersionShowsTheProductAndItsVersion()
+	{
+		string shown = null;
+		Answer(d => { shown = Find<Label>(d, l => true).Text; return DialogResult.OK; });
+		Get<ToolStripMenuItem>("versionToolStripMenuItem1").PerformClick();
+		Assert.Equal("ReplaceSource  Version 1.0.0", shown);
+	}
+
+	[Fact]
+	public void HelpOpensTheEnglishHelpPdf()
+	{
+		string help = Path.Combine(Application.StartupPath, "Properties", "enHelp.pdf"), opened = Path.Combine(Dir, "opened");
+		bool copied = !File.Exists(help);
+		Directory.CreateDirectory(Path.GetDirectoryName(help));
+		if (copied) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Properties", "enHelp.pdf"), help);
+		Write("bin/xdg-open", "#!/bin/sh\necho \"$1\" > '" + opened + "'\n");
+		System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(Dir, "bin/xdg-open")).WaitForExit();
+		string path = Environment.GetEnvironmentVariable("PATH");
+		Environment.SetEnvironmentVariable("PATH", Path.Combine(Dir, "bin") + ":" + path);
+		try
+		{
+			Get<ToolStripMenuItem>("helpToolStripMenuItem").PerformClick();
+			for (int i = 0; i < 50 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(100);
+			Assert.Equal(help + "\n", File.ReadAllText(opened));
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("PATH", path);
+			if (copied) File.Delete(help);
+		}
+	}
+
+	[Fact]
+	public void ControlsAndGridCellsHaveTooltips()
+	{
+		ToolTip tips = Get<ToolTip>("m_ToolTip");
+		Assert.Equal(Texts.GetString("ToolTipStartExe"), tips.GetToolTip(Get<Button>("m_ExxcuteButton")));
+		Assert.Equal(Texts.GetString("ToolTipFileList"), tips.GetToolTip(Files));
+		var cell = (DataGridViewCellToolTipTextNeededEventArgs)Activator.CreateInstance(typeof(DataGridViewCellToolTipTextNeededEventArgs),
+			System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new object[] { "", 0, 1 }, null);
+		Call(Form, "RaplaceDataGridView_CellToolTipTextNeeded", null, cell);
+		Assert.Equal(Texts.GetString("ToolTipReplaceMethodList"), cell.ToolTipText);
+	}
 }
