@@ -192,31 +192,18 @@ public class JobTests : WindowTest
 	[Fact]
 	public void TheResultFileIsWrittenAndOpenedWithItsNameTypedDroppedOrChosen()
 	{
-		string file = Write("a.txt", "foo\n"), html = Path.Combine(Dir, "result.html"), opened = Path.Combine(Dir, "opened");
-		Write("bin/xdg-open", "#!/bin/sh\necho \"$1\" > '" + opened + "'\n");
-		System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(Dir, "bin/xdg-open")).WaitForExit();
-		string path = Environment.GetEnvironmentVariable("PATH");
-		Environment.SetEnvironmentVariable("PATH", Path.Combine(Dir, "bin") + ":" + path);
-		try
-		{
-			TextBox name = Get<TextBox>("m_OutResultFileDrop_DragTextBox");
-			Call(name, "textBox2_DragDrop", name, Drop(Path.Combine(Dir, "dropped.csv"), file));
-			Assert.Equal(Path.Combine(Dir, "dropped.csv"), name.Text);
-			Answer(FileName(html, "Save"));
-			Click("m_OutResultButton");
-			Assert.Equal(html, name.Text);
-			Files.Items.Add(file);
-			List.Rows.Add("foo", "bar", 0);
-			Answer(OK);
-			Click("m_ExxcuteButton");
-			Assert.Contains("a.txt 1", File.ReadAllText(html));
-			for (int i = 0; i < 50 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(100);
-			Assert.Equal(html + "\n", File.ReadAllText(opened));
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("PATH", path);
-		}
+		string file = Write("a.txt", "foo\n"), html = Path.Combine(Dir, "result.html");
+		TextBox name = Get<TextBox>("m_OutResultFileDrop_DragTextBox");
+		Call(name, "textBox2_DragDrop", name, Drop(Path.Combine(Dir, "dropped.csv"), file));
+		Assert.Equal(Path.Combine(Dir, "dropped.csv"), name.Text);
+		Answer(FileName(html, "Save"));
+		Click("m_OutResultButton");
+		Assert.Equal(html, name.Text);
+		Files.Items.Add(file);
+		List.Rows.Add("foo", "bar", 0);
+		Answer(OK);
+		Assert.Equal(html, Opened(() => Click("m_ExxcuteButton")));
+		Assert.Contains("a.txt 1", File.ReadAllText(html));
 	}
 
 	[Fact]
@@ -267,23 +254,16 @@ public class JobTests : WindowTest
 	[Fact]
 	public void HelpOpensTheEnglishHelpPdf()
 	{
-		string help = Path.Combine(Application.StartupPath, "Properties", "enHelp.pdf"), opened = Path.Combine(Dir, "opened");
+		string help = Path.Combine(Application.StartupPath, "Properties", "enHelp.pdf");
 		bool copied = !File.Exists(help);
 		Directory.CreateDirectory(Path.GetDirectoryName(help));
 		if (copied) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Properties", "enHelp.pdf"), help);
-		Write("bin/xdg-open", "#!/bin/sh\necho \"$1\" > '" + opened + "'\n");
-		System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(Dir, "bin/xdg-open")).WaitForExit();
-		string path = Environment.GetEnvironmentVariable("PATH");
-		Environment.SetEnvironmentVariable("PATH", Path.Combine(Dir, "bin") + ":" + path);
 		try
 		{
-			Get<ToolStripMenuItem>("helpToolStripMenuItem").PerformClick();
-			for (int i = 0; i < 50 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(100);
-			Assert.Equal(help + "\n", File.ReadAllText(opened));
+			Assert.Equal(help, Opened(() => Get<ToolStripMenuItem>("helpToolStripMenuItem").PerformClick()));
 		}
 		finally
 		{
-			Environment.SetEnvironmentVariable("PATH", path);
 			if (copied) File.Delete(help);
 		}
 	}

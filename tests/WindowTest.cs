@@ -97,6 +97,25 @@ public abstract class WindowTest : IDisposable
 		return DialogResult.OK;
 	};
 
+	// Runs the action with an xdg-open on the PATH that only notes what it was asked to open, and returns that.
+	protected string Opened(Action action)
+	{
+		string opened = Path.Combine(Dir, "opened"), script = Write("bin/xdg-open", "#!/bin/sh\necho \"$1\" > '" + opened + "'\n");
+		System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+		string path = Environment.GetEnvironmentVariable("PATH");
+		Environment.SetEnvironmentVariable("PATH", Path.GetDirectoryName(script) + ":" + path);
+		try
+		{
+			action();
+			for (int i = 0; i < 50 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(100);
+			return File.ReadAllText(opened).TrimEnd('\n');
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("PATH", path);
+		}
+	}
+
 	// Runs the replacement over the files with the replace list rows (search, replacement, method) and
 	// answers the end message; no result file unless one is named.
 	protected void Run(string[] files, object[][] rows, string result = null)
