@@ -255,7 +255,7 @@ public class JobTests : WindowTest
 	public void HelpOpensTheEnglishHelpPdf()
 	{
 		string help = Path.Combine(Application.StartupPath, "Properties", "enHelp.pdf");
-		bool copied = !File.Exists(help);
+		bool copied = !File.Exists(help), created = !Directory.Exists(Path.GetDirectoryName(help));
 		Directory.CreateDirectory(Path.GetDirectoryName(help));
 		if (copied) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Properties", "enHelp.pdf"), help);
 		try
@@ -265,6 +265,7 @@ public class JobTests : WindowTest
 		finally
 		{
 			if (copied) File.Delete(help);
+			if (created) Directory.Delete(Path.GetDirectoryName(help));
 		}
 	}
 
