@@ -175,18 +175,16 @@ public class JobTests : WindowTest
 	public void CancelStopsTheRunAfterTheQuestion()
 	{
 		string first = Write("a.txt", "foo\n"), second = Write("b.txt", "foo\n");
-		var click = new Timer { Interval = 1 };
-		click.Tick += (s, e) => { click.Stop(); Click("m_CancelButton"); };
+		// The click waits in the queue for the first moment the run lets the window handle input.
+		Form.BeginInvoke((Action)(() => Click("m_CancelButton")));
 		Answer(d => DialogResult.Yes, OK);
 		Files.Items.Add(first);
 		Files.Items.Add(second);
 		List.Rows.Add("foo", "bar", 0);
-		for (int i = 0; i < 3000; i++) List.Rows.Add("x" + i, "y", 2);
 		Get<CheckBox>("m_OutPutResultCheckBox").Checked = false;
-		click.Start();
 		Click("m_ExxcuteButton");
 		Assert.Equal(new[] { Texts.GetString("ConfirmToCancel"), Texts.GetString("TheEndMessage") }, Messages);
-		Assert.Equal("foo\n", File.ReadAllText(second));
+		Assert.Equal(new[] { "bar\n", "foo\n" }, new[] { File.ReadAllText(first), File.ReadAllText(second) });
 	}
 
 	[Fact]
