@@ -208,9 +208,7 @@ public class JobTests : WindowTest
 	public void OtherAddsAnEncodingAndTheListIsKeptForTheNextStart()
 	{
 		Encoding[] all = Get<Encoding[]>("m_EncodeList");
-		int shiftJis = Array.FindIndex(all, e => e.WebName == "shift_jis");
-		Answer(d => { Find<ListBox>(d, l => true).SelectedIndex = shiftJis; return DialogResult.OK; });
-		Click("m_OtherEncodeButton");
+		int shiftJis = ChooseOtherEncoding("shift_jis");
 		ComboBox encodings = Get<ComboBox>("m_EnCodecomboBox");
 		string[] items = encodings.Items.Cast<string>().ToArray();
 		Assert.Equal(all[shiftJis].EncodingName, encodings.Text);

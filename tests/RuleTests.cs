@@ -53,9 +53,7 @@ public class RuleTests : WindowTest
 	{
 		foreach (Encoding encoding in new[] { Encoding.GetEncoding("shift_jis"), Encoding.UTF8 })
 		{
-			int position = Array.FindIndex(Get<Encoding[]>("m_EncodeList"), e => e.WebName == encoding.WebName);
-			Answer(d => { Find<ListBox>(d, l => true).SelectedIndex = position; return DialogResult.OK; });
-			Click("m_OtherEncodeButton");
+			ChooseOtherEncoding(encoding.WebName);
 			string file = Write(encoding.WebName + ".txt", "日本語 foo 日本語\n", encoding);
 			Run(new[] { file }, new[] { new object[] { "foo", "bar", Word } });
 			Assert.Equal("日本語 bar 日本語\n", File.ReadAllText(file, encoding));

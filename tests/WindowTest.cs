@@ -97,6 +97,15 @@ public abstract class WindowTest : IDisposable
 		return DialogResult.OK;
 	};
 
+	// Chooses an encoding by its web name in the "Other" dialog and returns its position in the encoding table.
+	protected int ChooseOtherEncoding(string webName)
+	{
+		int position = Array.FindIndex(Get<Encoding[]>("m_EncodeList"), e => e.WebName == webName);
+		Answer(d => { Find<ListBox>(d, l => true).SelectedIndex = position; return DialogResult.OK; });
+		Click("m_OtherEncodeButton");
+		return position;
+	}
+
 	// Runs the action with an xdg-open on the PATH that only notes what it was asked to open, and returns that.
 	protected string Opened(Action action)
 	{
