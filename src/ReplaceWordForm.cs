@@ -1604,6 +1604,7 @@ namespace ReplaceSource
 			// 
 			// Column1
 			// 
+			this.Column1.CellTemplate = new ComboBoxCellClass();
 			this.Column1.DataPropertyName = "ReplaceMethodColumn";
 			this.Column1.DataSource = this.m_ReplaceMethodDable;
 			this.Column1.DisplayMember = "ReplaceMethoNameColumn";
