@@ -84,13 +84,16 @@ public class JobTests : WindowTest
 	[Fact]
 	public void TheGridEditsTheReplaceListAndNumbersItsRows()
 	{
-		List.Rows.Add("foo", "bar", 0);
-		DataGridView grid = Get<DataGridView>("m_RaplaceDataGridView");
-		grid.Rows[0].Cells[2].Value = "baz";
-		grid.Rows[0].Cells[0].Value = 2;
-		Assert.Equal(new object[] { "foo", "baz", 2 }, List.Rows[0].ItemArray);
-		DataGridViewComboBoxColumn methods = Get<DataGridViewComboBoxColumn>("Column1");
-		Assert.Equal(Methods, ((DataTable)methods.DataSource).Rows.Cast<DataRow>().Select(r => r[methods.DisplayMember]));
+		DataGridView grid = Grid;
+		Type(grid.NewRowIndex, 1, "foo");
+		Type(grid.CurrentCell.RowIndex, 2, "bar");
+		Type(grid.NewRowIndex, 1, "baz");
+		Type(grid.CurrentCell.RowIndex, 2, "qux");
+		Type(0, 0, Methods[2]);
+		grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[1];
+		grid.CurrentCell = grid.Rows[1].Cells[1];
+		Assert.Equal(new[] { new object[] { "foo", "bar", 2 }, new object[] { "baz", "qux", 0 } }, List.Rows.Cast<DataRow>().Select(r => r.ItemArray));
+		Assert.Equal(new object[] { Methods[2], Methods[0] }, new[] { grid.Rows[0].Cells[0].FormattedValue, grid.Rows[1].Cells[0].FormattedValue });
 		using (var bitmap = new Bitmap(grid.RowHeadersWidth, 20))
 		using (Graphics graphics = Graphics.FromImage(bitmap))
 		{

@@ -1,11 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
-// The rules that the replacement rests on, run through the Execute button.
+// The rules that the replacement rests on, run through the Execute button, and those of the replace list's grid.
 public class RuleTests : WindowTest
 {
 	const int Word = 0, RegularExpression = 1, Plain = 2;
@@ -96,5 +97,36 @@ public class RuleTests : WindowTest
 		Click("m_ExxcuteButton");
 		Assert.Equal(new[] { "NoFileError", "NoReplaceList", "MessageSaveFile" }.Select(Texts.GetString), Messages);
 		Assert.Equal("foo\n", File.ReadAllText(file));
+	}
+
+	[Fact]
+	public void TheGridShowsEveryRowOfTheListAsItChangesAndDeletesTheSelectedRow()
+	{
+		List.Rows.Add("a", "b", Word);
+		Assert.Equal(2, Grid.Rows.Count);
+		Grid.CurrentCell = Grid.Rows[0].Cells[1];
+		List.Rows.Add("c", "d", Word);
+		List.Rows.Add("e", "f", Word);
+		Assert.Equal(4, Grid.Rows.Count);
+		Grid.CurrentCell = Grid.Rows[2].Cells[1];
+		Files.Focus();
+		Call(Grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, Grid.GetRowDisplayRectangle(2, false).Y + 5, 0));
+		Application.DoEvents();
+		Assert.True(Grid.Focused);
+		Call(Grid, "ProcessDataGridViewKey", new KeyEventArgs(Keys.Delete));
+		Grid.CurrentCell = Grid.Rows[0].Cells[1];
+		Assert.Equal(new object[] { "a", "c" }, List.Rows.Cast<DataRow>().Select(r => r[0]));
+		Assert.Equal(3, Grid.Rows.Count);
+	}
+
+	[Fact]
+	public void AMethodEditorStartsAtItsCellsMethod()
+	{
+		List.Rows.Add("a", "b", Word);
+		Get<ComboBox>("m_SetAllReplaceMethodDropDownComboBox1").SelectedIndex = Plain;
+		Grid.CurrentCell = Grid.Rows[0].Cells[0];
+		Grid.BeginEdit(true);
+		Grid.CurrentCell = Grid.Rows[0].Cells[1];
+		Assert.Equal(Word, List.Rows[0]["ReplaceMethodColumn"]);
 	}
 }

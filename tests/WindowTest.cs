@@ -54,6 +54,7 @@ public abstract class WindowTest : IDisposable
 	protected void Click(string button) => Get<Button>(button).PerformClick();
 	protected ListView Files => Get<ListView>("m_FilelistView");
 	protected DataTable List => Get<DataTable>("m_ReplaceTable");
+	protected DataGridView Grid => Get<DataGridView>("m_RaplaceDataGridView");
 	protected string[] FileNames => Files.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
 
 	protected string Write(string name, string text, Encoding encoding = null)
@@ -62,6 +63,14 @@ public abstract class WindowTest : IDisposable
 		Directory.CreateDirectory(Path.GetDirectoryName(path));
 		File.WriteAllText(path, text, encoding ?? new UTF8Encoding(false));
 		return path;
+	}
+
+	// Moves to a cell of the replace list's grid and types the text into its editor, as a user does.
+	protected void Type(int row, int column, string text)
+	{
+		Grid.CurrentCell = Grid.Rows[row].Cells[column];
+		Grid.BeginEdit(true);
+		Grid.EditingControl.Text = text;
 	}
 
 	protected static DragEventArgs Drop(params string[] paths) => new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
