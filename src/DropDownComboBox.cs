@@ -22,6 +22,8 @@ namespace ReplaceSource
                     this.DropDownWidth = Math.Min(s.Width,width);
                 }
         }
+        graphics.Dispose();
+        base.OnDropDown(e);
     }
 
 

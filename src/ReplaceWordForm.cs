@@ -297,7 +297,7 @@ namespace ReplaceSource
 							string lineText;
 							bool FileisChanged=false;
 							uint LineNo=0;
-							while(input.Peek()>0)
+							while(input.Peek()>0 && !m_IsCancel)
 							{
 								++LineNo;
 								//------------------
@@ -342,10 +342,10 @@ namespace ReplaceSource
 							//-------------------------------
 							// 変更アリ＝＝＞上書き
 							//-------------------------------
-							if(FileisChanged==true)
+							if(FileisChanged==true && !m_IsCancel)
 							{
-								// Unchanged files are never touched, so they keep their bytes and
-								// timestamps.
+								// Unchanged files, and the file a Cancel stopped in, are never
+								// touched, so they keep their bytes and timestamps.
 								File.Copy(outfilename,file_arry,true);
 							}
 

@@ -177,7 +177,7 @@ public class JobTests : WindowTest
 	[Fact]
 	public void CancelStopsTheRunAfterTheQuestion()
 	{
-		string first = Write("a.txt", "foo\n"), second = Write("b.txt", "foo\n");
+		string first = Write("a.txt", "foo\nfoo\n"), second = Write("b.txt", "foo\n");
 		// The click waits in the queue for the first moment the run lets the window handle input.
 		Form.BeginInvoke((Action)(() => Click("m_CancelButton")));
 		Answer(d => DialogResult.Yes, OK);
@@ -187,7 +187,8 @@ public class JobTests : WindowTest
 		Get<CheckBox>("m_OutPutResultCheckBox").Checked = false;
 		Click("m_ExxcuteButton");
 		Assert.Equal(new[] { Texts.GetString("ConfirmToCancel"), Texts.GetString("TheEndMessage") }, Messages);
-		Assert.Equal(new[] { "bar\n", "foo\n" }, new[] { File.ReadAllText(first), File.ReadAllText(second) });
+		// The file the Cancel stopped in is left as it was.
+		Assert.Equal(new[] { "foo\nfoo\n", "foo\n" }, new[] { File.ReadAllText(first), File.ReadAllText(second) });
 	}
 
 	[Fact]
@@ -233,7 +234,10 @@ public class JobTests : WindowTest
 		kinds = Get<ComboBox>("m_FileKindComboBox");
 		Assert.Equal("*.md", kinds.Text);
 		Assert.Equal(8, kinds.Items.Count);
+		bool opened = false;
+		kinds.DropDown += (sender, e) => opened = true;
 		kinds.DroppedDown = true;
+		Assert.True(opened);
 		kinds.SelectedIndex = 2;
 		object highlighted = kinds.Items[2];
 		Call(kinds, "OnKeyDown", new KeyEventArgs(Keys.Delete));
