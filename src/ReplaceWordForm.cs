@@ -34,10 +34,10 @@ namespace ReplaceSource
 			eError,
 		}
 		private const	string	M_ENCODE_REG_KEY		="EncodeKey";
-		private const	string	M_CUURENT_INDEX_REG_KEY	="CurrentEncoded";
+		private const	string	M_CURRENT_INDEX_REG_KEY	="CurrentEncoded";
 		private const	string	M_ENCODE_NUM_REG_KEY	="EncodedNUM";
 
-		private ArrayList		m_EncodIndexList		=new ArrayList();
+		private ArrayList		m_EncodeIndexList		=new ArrayList();
 		private bool			m_IsCancel;
 		//----------------------------------------------------------------------
 		// 変数
@@ -68,14 +68,14 @@ namespace ReplaceSource
 		private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
 		private System.Windows.Forms.Panel m_Exepanel;
 		private System.Windows.Forms.Button m_LoadReplaceListButton;
-		private System.Windows.Forms.Button m_ExxcuteButton;
+		private System.Windows.Forms.Button m_ExecuteButton;
 		private System.Windows.Forms.Button m_SaveListButton;
-		private DropDownComboBox m_EnCodecomboBox;
-		private System.Windows.Forms.Button m_ClaerFileListButton;
+		private DropDownComboBox m_EncodeComboBox;
+		private System.Windows.Forms.Button m_ClearFileListButton;
 		private System.Windows.Forms.Button m_AddFilesButton;
-		private System.Windows.Forms.Button m_AddFloderButton;
+		private System.Windows.Forms.Button m_AddFolderButton;
 		private HistoryCombobox m_FileKindComboBox;
-		private DataGridViewClass m_RaplaceDataGridView;
+		private DataGridViewClass m_ReplaceDataGridView;
 		private System.Windows.Forms.GroupBox m_EncodeGroupBox;
 		private System.Windows.Forms.Button m_OtherEncodeButton;
 		private System.Windows.Forms.ContextMenuStrip m_ContextMenuStrip;
@@ -84,17 +84,17 @@ namespace ReplaceSource
 		private System.Windows.Forms.MenuStrip m_MenuStrip;
 		private System.Windows.Forms.ToolStripMenuItem versionToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem versionToolStripMenuItem1;
-		private System.Windows.Forms.Panel m_ReplaceMethodSetingPanel;
+		private System.Windows.Forms.Panel m_ReplaceMethodSettingPanel;
 		private PictureInforList.ProgressBarUserControl m_progressBarUserControl;
 		private System.Windows.Forms.Button m_CancelButton;
-		private System.Windows.Forms.Panel m_SavLoaPanel;
+		private System.Windows.Forms.Panel m_SaveLoadPanel;
 		private System.Windows.Forms.Button m_ClearListButton;
 		private System.Data.DataColumn m_ReplaceMethodColumn;
 		private System.Windows.Forms.Button m_ChangeAllUnitbutton;
 		private System.Windows.Forms.CheckBox m_OutPutResultCheckBox;
-		private System.Data.DataTable m_ReplaceMethodDable;
+		private System.Data.DataTable m_ReplaceMethodTable;
 		private System.Data.DataColumn m_ReplaceMethodKeyDataColumn;
-		private System.Data.DataColumn m_ReplaceMethoNameDataColumn;
+		private System.Data.DataColumn m_ReplaceMethodNameDataColumn;
 		private System.Windows.Forms.GroupBox m_ReplaceMethodGroupBox;
 		private DropDownComboBox m_SetAllReplaceMethodDropDownComboBox1;
 		private System.Windows.Forms.CheckBox m_AutoOpenCheckBox;
@@ -126,8 +126,8 @@ namespace ReplaceSource
 		//
 			InitializeComponent();
 			// The designer's items are cleared, and Form1_Load fills the list in step with
-			// m_EncodIndexList.
-			m_EnCodecomboBox.Items.Clear();
+			// m_EncodeIndexList.
+			m_EncodeComboBox.Items.Clear();
 		}
 
 		//----------------------------------------------------------------------
@@ -212,14 +212,14 @@ namespace ReplaceSource
 			{
 				MessageBox.Show(Properties.Resources.NoFileError,Properties.Resources.Error,
 					MessageBoxButtons.OK,	MessageBoxIcon.Error);
-				m_AddFloderButton.Focus();
+				m_AddFolderButton.Focus();
 				return;
 			}
 			if(m_ReplaceTable.Rows.Count==0)
 			{
 				MessageBox.Show(Properties.Resources.NoReplaceList,Properties.Resources.Error,
 					MessageBoxButtons.OK,	MessageBoxIcon.Error);
-				m_RaplaceDataGridView.Focus();
+				m_ReplaceDataGridView.Focus();
 				return;
 			}
 			DoReplacement(Total_Files_num);
@@ -240,8 +240,8 @@ namespace ReplaceSource
 				//-------------------
 				m_SplitContainer1.Panel1.Enabled
 					=m_MenuStrip.Enabled
-					=m_RaplaceDataGridView.Enabled
-					=m_SavLoaPanel.Enabled
+					=m_ReplaceDataGridView.Enabled
+					=m_SaveLoadPanel.Enabled
 					=m_IsCancel
 					=false;
 				m_CancelButton.Enabled=true;
@@ -285,9 +285,9 @@ namespace ReplaceSource
 							//---------------
 							// 読み込み
 							//---------------
-							// The file is read and written in the encoding chosen in m_EnCodecomboBox;
-							// its entry in m_EncodIndexList is the position in m_EncodeList.
-							Encoding encoding=m_EncodeList[(int)m_EncodIndexList[m_EnCodecomboBox.SelectedIndex]];
+							// The file is read and written in the encoding chosen in m_EncodeComboBox;
+							// its entry in m_EncodeIndexList is the position in m_EncodeList.
+							Encoding encoding=m_EncodeList[(int)m_EncodeIndexList[m_EncodeComboBox.SelectedIndex]];
 							StreamReader input=new StreamReader(file_arry,encoding);
 							StreamWriter output=new StreamWriter(outfilename, false, encoding);
 
@@ -383,8 +383,8 @@ namespace ReplaceSource
 					//-------------------
 					m_SplitContainer1.Panel1.Enabled
 						=m_MenuStrip.Enabled
-						=m_RaplaceDataGridView.Enabled
-						=m_SavLoaPanel.Enabled
+						=m_ReplaceDataGridView.Enabled
+						=m_SaveLoadPanel.Enabled
 						=true
 						;
 					// Reset here so that a cancel does not carry over into the next run.
@@ -782,7 +782,7 @@ namespace ReplaceSource
 		//----------------------------------------------------------------------
 		// Drop対象に入る
 		//----------------------------------------------------------------------
-		private void FIleList_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
+		private void FileList_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
 		{
 			//--------------------------
 			// ドロップされたデータ形式を調べる
@@ -800,7 +800,7 @@ namespace ReplaceSource
 		//----------------------------------------------------------------------
 		// DropしたFileListを回す
 		//----------------------------------------------------------------------
-		private void FIleList_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
+		private void FileList_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
 		{
 			//--------------------------
 			// ドロップされたファイルを配列で取得する
@@ -883,15 +883,15 @@ namespace ReplaceSource
 			for(int i=0;i<RegEncodeEnum.Length;i++)
 			{
 				if(RegEncodeEnum[i]>=m_EncodeList.Length) continue;
-				m_EncodIndexList.Add(RegEncodeEnum[i]);
-				// Combo item i and m_EncodIndexList[i] describe the same encoding, so both lists
+				m_EncodeIndexList.Add(RegEncodeEnum[i]);
+				// Combo item i and m_EncodeIndexList[i] describe the same encoding, so both lists
 				// must always change together.
-				m_EnCodecomboBox.Items.Add(m_EncodeList[RegEncodeEnum[i]].EncodingName);
+				m_EncodeComboBox.Items.Add(m_EncodeList[RegEncodeEnum[i]].EncodingName);
 			}
 			//----------------------------
 			// 初期値
 			//----------------------------
-			m_EnCodecomboBox.SelectedIndex=0;
+			m_EncodeComboBox.SelectedIndex=0;
 			//-------------------
 			// 実行コマンド履歴読み込み
 			//-------------------
@@ -909,10 +909,10 @@ namespace ReplaceSource
 			// stringArry must follow the enum order.
 			for(int i=0;i<stringNum;i++)
 			{
-				DataRow newRecord= m_ReplaceMethodDable.NewRow();
+				DataRow newRecord= m_ReplaceMethodTable.NewRow();
 				newRecord[m_ReplaceMethodKeyDataColumn]=i;
-				newRecord[m_ReplaceMethoNameDataColumn]=stringArry[i];
-				m_ReplaceMethodDable.Rows.Add(newRecord);
+				newRecord[m_ReplaceMethodNameDataColumn]=stringArry[i];
+				m_ReplaceMethodTable.Rows.Add(newRecord);
 
 			}
 			// SetAllUnit writes SelectedIndex as the method key. This works only because each key
@@ -924,12 +924,12 @@ namespace ReplaceSource
 			// ToolTipを表示させる
 			//----------------------------
 			m_ToolTip.SetToolTip(m_SaveListButton,Properties.Resources.ToolTipSaveReplaceList);
-			m_ToolTip.SetToolTip(m_ExxcuteButton,Properties.Resources.ToolTipStartExe);
+			m_ToolTip.SetToolTip(m_ExecuteButton,Properties.Resources.ToolTipStartExe);
 			m_ToolTip.SetToolTip(m_AddFilesButton,Properties.Resources.ToolTipFile);
-			m_ToolTip.SetToolTip(m_AddFloderButton,Properties.Resources.ToolTipFolder);
+			m_ToolTip.SetToolTip(m_AddFolderButton,Properties.Resources.ToolTipFolder);
 			m_ToolTip.SetToolTip(m_AutoOpenCheckBox,Properties.Resources.ToolTipOpenOutputResult);
-			m_ToolTip.SetToolTip(m_ClaerFileListButton,Properties.Resources.ToolTipClearFileList);
-			m_ToolTip.SetToolTip(m_EnCodecomboBox,Properties.Resources.ToolTipEncode);
+			m_ToolTip.SetToolTip(m_ClearFileListButton,Properties.Resources.ToolTipClearFileList);
+			m_ToolTip.SetToolTip(m_EncodeComboBox,Properties.Resources.ToolTipEncode);
 			m_ToolTip.SetToolTip(m_ChangeAllUnitbutton,Properties.Resources.ToolTipReplaceMethodSet);
 			m_ToolTip.SetToolTip(m_FileKindComboBox,Properties.Resources.ToolTipFileType);
 			m_ToolTip.SetToolTip(m_ClearListButton,Properties.Resources.ToolTipClearReplaceMethod);
@@ -949,7 +949,7 @@ namespace ReplaceSource
 		private void SetOtherEncodeButton_Click(object sender, System.EventArgs e)
 		{
 			// Passes the encoding index of the current selection, or 0 when the list is empty.
-			EncodeForm setForm=new EncodeForm(m_EncodIndexList.Count==0?0:(int)m_EncodIndexList[m_EnCodecomboBox.SelectedIndex],
+			EncodeForm setForm=new EncodeForm(m_EncodeIndexList.Count==0?0:(int)m_EncodeIndexList[m_EncodeComboBox.SelectedIndex],
 				m_EncodeList);
 
 			//--------------------
@@ -958,11 +958,11 @@ namespace ReplaceSource
 			if(setForm.ShowDialog() ==DialogResult.OK)
 			{
 
-				m_EnCodecomboBox.Items.Add(m_EncodeList[setForm.EncodeIndex].EncodingName);
-				m_EnCodecomboBox.SelectedIndex=m_EnCodecomboBox.Items.Count-1;
+				m_EncodeComboBox.Items.Add(m_EncodeList[setForm.EncodeIndex].EncodingName);
+				m_EncodeComboBox.SelectedIndex=m_EncodeComboBox.Items.Count-1;
 				// The index is appended in the same order as the combo item, which keeps the two
 				// lists aligned.
-				m_EncodIndexList.Add(setForm.EncodeIndex);
+				m_EncodeIndexList.Add(setForm.EncodeIndex);
 			}
 		}
 
@@ -988,8 +988,8 @@ namespace ReplaceSource
 						//----------------
 						// Encode情報をセットする
 						//----------------
-						m_EnCodecomboBox.Items.Clear();
-						m_EncodIndexList.Clear();
+						m_EncodeComboBox.Items.Clear();
+						m_EncodeIndexList.Clear();
 						int ItemNum		=(int)encodeKey.GetValue(M_ENCODE_NUM_REG_KEY,0);
 						//------------------
 						// エンコード追加
@@ -1000,13 +1000,13 @@ namespace ReplaceSource
 							// The cast to int holds because SaveCommandHisToRegistry stores these
 							// values as int.
 							int encodeIndex		=(int)encodeKey.GetValue(EncodeString,0);
-							m_EncodIndexList.Add(encodeIndex);
-							m_EnCodecomboBox.Items.Add(m_EncodeList[encodeIndex].EncodingName);
+							m_EncodeIndexList.Add(encodeIndex);
+							m_EncodeComboBox.Items.Add(m_EncodeList[encodeIndex].EncodingName);
 						}
 						//---------------
 						// 今の值
 						//---------------
-						m_EnCodecomboBox.SelectedIndex	=(int)encodeKey.GetValue(M_CUURENT_INDEX_REG_KEY,0);
+						m_EncodeComboBox.SelectedIndex	=(int)encodeKey.GetValue(M_CURRENT_INDEX_REG_KEY,0);
 						encodeKey.Close();
 					}
 					appKey.Close();
@@ -1035,22 +1035,22 @@ namespace ReplaceSource
 						//----------------
 						// Encode情報をセットする
 						//----------------
-						for(uint i=0;i<m_EncodIndexList.Count;i++)
+						for(uint i=0;i<m_EncodeIndexList.Count;i++)
 						{
 							// Values left from an earlier, longer list are not removed. They are
 							// ignored because loading reads only EncodedNUM entries.
 							string EncodeString=M_ENCODE_REG_KEY+i.ToString();
-							encodeKey.SetValue(EncodeString,m_EncodIndexList[(int)i]);
+							encodeKey.SetValue(EncodeString,m_EncodeIndexList[(int)i]);
 						}
 						//----------------
 						// 今の值
 						//----------------
-						encodeKey.SetValue(M_CUURENT_INDEX_REG_KEY,m_EnCodecomboBox.SelectedIndex);
+						encodeKey.SetValue(M_CURRENT_INDEX_REG_KEY,m_EncodeComboBox.SelectedIndex);
 						//----------------
 						// アイテム数
 						//----------------
 						encodeKey.SetValue(M_ENCODE_NUM_REG_KEY,
-							m_EncodIndexList.Count);
+							m_EncodeIndexList.Count);
 						encodeKey.Close();
 					}
 					appKey.Close();
@@ -1293,7 +1293,7 @@ namespace ReplaceSource
 			}
 		}
 
-		private void RaplaceDataGridView_CellToolTipTextNeeded(object sender, System.Windows.Forms.DataGridViewCellToolTipTextNeededEventArgs e)
+		private void ReplaceDataGridView_CellToolTipTextNeeded(object sender, System.Windows.Forms.DataGridViewCellToolTipTextNeededEventArgs e)
 		{
 			e.ToolTipText=Properties.Resources.ToolTipReplaceMethodList;
 		}
@@ -1317,7 +1317,7 @@ namespace ReplaceSource
 		//----------------------------------------------------------------------
 		// Replace Word Drag Enter
 		//----------------------------------------------------------------------
-		private void RaplaceDataGridView_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
+		private void ReplaceDataGridView_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
 		{
 			//--------------------------
 			// ドロップされたデータ形式を調べる
@@ -1335,7 +1335,7 @@ namespace ReplaceSource
 		//----------------------------------------------------------------------
 		// Replace Word Drag Drop
 		//----------------------------------------------------------------------
-		private void RaplaceDataGridView_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
+		private void ReplaceDataGridView_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
 		{
 			try
 			{
@@ -1383,22 +1383,22 @@ namespace ReplaceSource
 			this.m_DeleteButton = new System.Windows.Forms.Button();
 			this.m_EncodeGroupBox = new System.Windows.Forms.GroupBox();
 			this.m_OtherEncodeButton = new System.Windows.Forms.Button();
-			this.m_EnCodecomboBox = new DropDownComboBox();
-			this.m_ClaerFileListButton = new System.Windows.Forms.Button();
+			this.m_EncodeComboBox = new DropDownComboBox();
+			this.m_ClearFileListButton = new System.Windows.Forms.Button();
 			this.m_FileKindComboBox = new HistoryCombobox();
 			this.m_AddFilesButton = new System.Windows.Forms.Button();
-			this.m_AddFloderButton = new System.Windows.Forms.Button();
-			this.m_ReplaceMethodSetingPanel = new System.Windows.Forms.Panel();
-			this.m_RaplaceDataGridView = new DataGridViewClass();
+			this.m_AddFolderButton = new System.Windows.Forms.Button();
+			this.m_ReplaceMethodSettingPanel = new System.Windows.Forms.Panel();
+			this.m_ReplaceDataGridView = new DataGridViewClass();
 			this.Column1 = new System.Windows.Forms.DataGridViewComboBoxColumn();
 			this.m_DataSet = new System.Data.DataSet();
 			this.m_ReplaceTable = new System.Data.DataTable();
 			this.m_OrgWordColumn = new System.Data.DataColumn();
 			this.m_ReplaceWordColumn = new System.Data.DataColumn();
 			this.m_ReplaceMethodColumn = new System.Data.DataColumn();
-			this.m_ReplaceMethodDable = new System.Data.DataTable();
+			this.m_ReplaceMethodTable = new System.Data.DataTable();
 			this.m_ReplaceMethodKeyDataColumn = new System.Data.DataColumn();
-			this.m_ReplaceMethoNameDataColumn = new System.Data.DataColumn();
+			this.m_ReplaceMethodNameDataColumn = new System.Data.DataColumn();
 			this.dataTable1 = new System.Data.DataTable();
 			this.m_ExcludeDataColumn = new System.Data.DataColumn();
 			this.m_FileNameDataColumn = new System.Data.DataColumn();
@@ -1409,7 +1409,7 @@ namespace ReplaceSource
 			this.m_PasteReplaceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.m_progressBarUserControl = new PictureInforList.ProgressBarUserControl();
 			this.m_Exepanel = new System.Windows.Forms.Panel();
-			this.m_SavLoaPanel = new System.Windows.Forms.Panel();
+			this.m_SaveLoadPanel = new System.Windows.Forms.Panel();
 			this.m_OutResultPanel = new System.Windows.Forms.Panel();
 			this.m_OutResultButton = new System.Windows.Forms.Button();
 			this.m_AutoOpenCheckBox = new System.Windows.Forms.CheckBox();
@@ -1421,7 +1421,7 @@ namespace ReplaceSource
 			this.m_ClearListButton = new System.Windows.Forms.Button();
 			this.m_SaveListButton = new System.Windows.Forms.Button();
 			this.m_LoadReplaceListButton = new System.Windows.Forms.Button();
-			this.m_ExxcuteButton = new System.Windows.Forms.Button();
+			this.m_ExecuteButton = new System.Windows.Forms.Button();
 			this.m_CancelButton = new System.Windows.Forms.Button();
 			this.m_FolderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
 			this.m_SaveFileDialog = new System.Windows.Forms.SaveFileDialog();
@@ -1441,15 +1441,15 @@ namespace ReplaceSource
 			this.m_FileListGroupBox.SuspendLayout();
 			this.FileKindGroupBox.SuspendLayout();
 			this.m_EncodeGroupBox.SuspendLayout();
-			this.m_ReplaceMethodSetingPanel.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.m_RaplaceDataGridView)).BeginInit();
+			this.m_ReplaceMethodSettingPanel.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.m_ReplaceDataGridView)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.m_DataSet)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.m_ReplaceTable)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.m_ReplaceMethodDable)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.m_ReplaceMethodTable)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.dataTable1)).BeginInit();
 			this.m_ContextMenuStrip.SuspendLayout();
 			this.m_Exepanel.SuspendLayout();
-			this.m_SavLoaPanel.SuspendLayout();
+			this.m_SaveLoadPanel.SuspendLayout();
 			this.m_OutResultPanel.SuspendLayout();
 			this.m_ReplaceMethodGroupBox.SuspendLayout();
 			this.m_MenuStrip.SuspendLayout();
@@ -1470,7 +1470,7 @@ namespace ReplaceSource
 			// m_SplitContainer1.Panel2
 			// 
 			this.m_SplitContainer1.Panel2.AllowDrop = true;
-			this.m_SplitContainer1.Panel2.Controls.Add(this.m_ReplaceMethodSetingPanel);
+			this.m_SplitContainer1.Panel2.Controls.Add(this.m_ReplaceMethodSettingPanel);
 			this.m_SplitContainer1.Panel2.Controls.Add(this.m_Exepanel);
 			// 
 			// m_FileListGroupBox
@@ -1493,8 +1493,8 @@ namespace ReplaceSource
 			this.m_FilelistView.Name = "m_FilelistView";
 			this.m_FilelistView.UseCompatibleStateImageBehavior = false;
 			this.m_FilelistView.View = System.Windows.Forms.View.Details;
-			this.m_FilelistView.DragDrop += new System.Windows.Forms.DragEventHandler(this.FIleList_DragDrop);
-			this.m_FilelistView.DragEnter += new System.Windows.Forms.DragEventHandler(this.FIleList_DragEnter);
+			this.m_FilelistView.DragDrop += new System.Windows.Forms.DragEventHandler(this.FileList_DragDrop);
+			this.m_FilelistView.DragEnter += new System.Windows.Forms.DragEventHandler(this.FileList_DragEnter);
 			// 
 			// columnHeader2
 			// 
@@ -1504,10 +1504,10 @@ namespace ReplaceSource
 			// 
 			this.FileKindGroupBox.Controls.Add(this.m_DeleteButton);
 			this.FileKindGroupBox.Controls.Add(this.m_EncodeGroupBox);
-			this.FileKindGroupBox.Controls.Add(this.m_ClaerFileListButton);
+			this.FileKindGroupBox.Controls.Add(this.m_ClearFileListButton);
 			this.FileKindGroupBox.Controls.Add(this.m_FileKindComboBox);
 			this.FileKindGroupBox.Controls.Add(this.m_AddFilesButton);
-			this.FileKindGroupBox.Controls.Add(this.m_AddFloderButton);
+			this.FileKindGroupBox.Controls.Add(this.m_AddFolderButton);
 			resources.ApplyResources(this.FileKindGroupBox, "FileKindGroupBox");
 			this.FileKindGroupBox.Name = "FileKindGroupBox";
 			this.FileKindGroupBox.TabStop = false;
@@ -1522,7 +1522,7 @@ namespace ReplaceSource
 			// m_EncodeGroupBox
 			// 
 			this.m_EncodeGroupBox.Controls.Add(this.m_OtherEncodeButton);
-			this.m_EncodeGroupBox.Controls.Add(this.m_EnCodecomboBox);
+			this.m_EncodeGroupBox.Controls.Add(this.m_EncodeComboBox);
 			resources.ApplyResources(this.m_EncodeGroupBox, "m_EncodeGroupBox");
 			this.m_EncodeGroupBox.Name = "m_EncodeGroupBox";
 			this.m_EncodeGroupBox.TabStop = false;
@@ -1534,19 +1534,19 @@ namespace ReplaceSource
 			this.m_OtherEncodeButton.UseVisualStyleBackColor = true;
 			this.m_OtherEncodeButton.Click += new System.EventHandler(this.SetOtherEncodeButton_Click);
 			// 
-			// m_EnCodecomboBox
+			// m_EncodeComboBox
 			// 
-			this.m_EnCodecomboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.m_EnCodecomboBox.FormattingEnabled = true;
-			resources.ApplyResources(this.m_EnCodecomboBox, "m_EnCodecomboBox");
-			this.m_EnCodecomboBox.Name = "m_EnCodecomboBox";
+			this.m_EncodeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.m_EncodeComboBox.FormattingEnabled = true;
+			resources.ApplyResources(this.m_EncodeComboBox, "m_EncodeComboBox");
+			this.m_EncodeComboBox.Name = "m_EncodeComboBox";
 			// 
-			// m_ClaerFileListButton
+			// m_ClearFileListButton
 			// 
-			resources.ApplyResources(this.m_ClaerFileListButton, "m_ClaerFileListButton");
-			this.m_ClaerFileListButton.Name = "m_ClaerFileListButton";
-			this.m_ClaerFileListButton.UseVisualStyleBackColor = true;
-			this.m_ClaerFileListButton.Click += new System.EventHandler(this.ClearFileListbutton_Click);
+			resources.ApplyResources(this.m_ClearFileListButton, "m_ClearFileListButton");
+			this.m_ClearFileListButton.Name = "m_ClearFileListButton";
+			this.m_ClearFileListButton.UseVisualStyleBackColor = true;
+			this.m_ClearFileListButton.Click += new System.EventHandler(this.ClearFileListbutton_Click);
 			// 
 			// m_FileKindComboBox
 			// 
@@ -1571,43 +1571,43 @@ namespace ReplaceSource
 			this.m_AddFilesButton.UseVisualStyleBackColor = true;
 			this.m_AddFilesButton.Click += new System.EventHandler(this.AddFilesButton_Click);
 			// 
-			// m_AddFloderButton
+			// m_AddFolderButton
 			// 
-			resources.ApplyResources(this.m_AddFloderButton, "m_AddFloderButton");
-			this.m_AddFloderButton.Name = "m_AddFloderButton";
-			this.m_AddFloderButton.UseVisualStyleBackColor = true;
-			this.m_AddFloderButton.Click += new System.EventHandler(this.AddFolderButton_Click);
+			resources.ApplyResources(this.m_AddFolderButton, "m_AddFolderButton");
+			this.m_AddFolderButton.Name = "m_AddFolderButton";
+			this.m_AddFolderButton.UseVisualStyleBackColor = true;
+			this.m_AddFolderButton.Click += new System.EventHandler(this.AddFolderButton_Click);
 			// 
-			// m_ReplaceMethodSetingPanel
+			// m_ReplaceMethodSettingPanel
 			// 
-			this.m_ReplaceMethodSetingPanel.Controls.Add(this.m_RaplaceDataGridView);
-			this.m_ReplaceMethodSetingPanel.Controls.Add(this.m_progressBarUserControl);
-			resources.ApplyResources(this.m_ReplaceMethodSetingPanel, "m_ReplaceMethodSetingPanel");
-			this.m_ReplaceMethodSetingPanel.Name = "m_ReplaceMethodSetingPanel";
+			this.m_ReplaceMethodSettingPanel.Controls.Add(this.m_ReplaceDataGridView);
+			this.m_ReplaceMethodSettingPanel.Controls.Add(this.m_progressBarUserControl);
+			resources.ApplyResources(this.m_ReplaceMethodSettingPanel, "m_ReplaceMethodSettingPanel");
+			this.m_ReplaceMethodSettingPanel.Name = "m_ReplaceMethodSettingPanel";
 			// 
-			// m_RaplaceDataGridView
+			// m_ReplaceDataGridView
 			// 
-			this.m_RaplaceDataGridView.AllowDrop = true;
-			this.m_RaplaceDataGridView.AutoGenerateColumns = false;
-			this.m_RaplaceDataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-			this.m_RaplaceDataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+			this.m_ReplaceDataGridView.AllowDrop = true;
+			this.m_ReplaceDataGridView.AutoGenerateColumns = false;
+			this.m_ReplaceDataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+			this.m_ReplaceDataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
 				this.Column1,
 				this.orgWordDataGridViewTextBoxColumn,
 				this.replaceWordDataGridViewTextBoxColumn});
-			this.m_RaplaceDataGridView.ContextMenuStrip = this.m_ContextMenuStrip;
-			resources.ApplyResources(this.m_RaplaceDataGridView, "m_RaplaceDataGridView");
-			this.m_RaplaceDataGridView.Name = "m_RaplaceDataGridView";
-			this.m_RaplaceDataGridView.RowTemplate.Height = 21;
-			this.m_RaplaceDataGridView.CellToolTipTextNeeded += new System.Windows.Forms.DataGridViewCellToolTipTextNeededEventHandler(this.RaplaceDataGridView_CellToolTipTextNeeded);
-			this.m_RaplaceDataGridView.DragDrop += new System.Windows.Forms.DragEventHandler(this.RaplaceDataGridView_DragDrop);
-			this.m_RaplaceDataGridView.DragEnter += new System.Windows.Forms.DragEventHandler(this.RaplaceDataGridView_DragEnter);
+			this.m_ReplaceDataGridView.ContextMenuStrip = this.m_ContextMenuStrip;
+			resources.ApplyResources(this.m_ReplaceDataGridView, "m_ReplaceDataGridView");
+			this.m_ReplaceDataGridView.Name = "m_ReplaceDataGridView";
+			this.m_ReplaceDataGridView.RowTemplate.Height = 21;
+			this.m_ReplaceDataGridView.CellToolTipTextNeeded += new System.Windows.Forms.DataGridViewCellToolTipTextNeededEventHandler(this.ReplaceDataGridView_CellToolTipTextNeeded);
+			this.m_ReplaceDataGridView.DragDrop += new System.Windows.Forms.DragEventHandler(this.ReplaceDataGridView_DragDrop);
+			this.m_ReplaceDataGridView.DragEnter += new System.Windows.Forms.DragEventHandler(this.ReplaceDataGridView_DragEnter);
 			// 
 			// Column1
 			// 
 			this.Column1.CellTemplate = new ComboBoxCellClass();
 			this.Column1.DataPropertyName = "ReplaceMethodColumn";
-			this.Column1.DataSource = this.m_ReplaceMethodDable;
-			this.Column1.DisplayMember = "ReplaceMethoNameColumn";
+			this.Column1.DataSource = this.m_ReplaceMethodTable;
+			this.Column1.DisplayMember = "ReplaceMethodNameColumn";
 			resources.ApplyResources(this.Column1, "Column1");
 			this.Column1.Name = "Column1";
 			this.Column1.ValueMember = "KeyColumn";
@@ -1618,7 +1618,7 @@ namespace ReplaceSource
 			this.m_DataSet.Locale = new System.Globalization.CultureInfo("");
 			this.m_DataSet.Tables.AddRange(new System.Data.DataTable[] {
 				this.m_ReplaceTable,
-				this.m_ReplaceMethodDable,
+				this.m_ReplaceMethodTable,
 				this.dataTable1});
 			// 
 			// m_ReplaceTable
@@ -1645,15 +1645,15 @@ namespace ReplaceSource
 			this.m_ReplaceMethodColumn.DataType = typeof(int);
 			this.m_ReplaceMethodColumn.DefaultValue = 0;
 			// 
-			// m_ReplaceMethodDable
+			// m_ReplaceMethodTable
 			// 
-			this.m_ReplaceMethodDable.Columns.AddRange(new System.Data.DataColumn[] {
+			this.m_ReplaceMethodTable.Columns.AddRange(new System.Data.DataColumn[] {
 				this.m_ReplaceMethodKeyDataColumn,
-				this.m_ReplaceMethoNameDataColumn});
-			this.m_ReplaceMethodDable.Constraints.AddRange(new System.Data.Constraint[] {
+				this.m_ReplaceMethodNameDataColumn});
+			this.m_ReplaceMethodTable.Constraints.AddRange(new System.Data.Constraint[] {
 				new System.Data.UniqueConstraint("Constraint1", new string[] {
 					"KeyColumn"}, false)});
-			this.m_ReplaceMethodDable.TableName = "ReplaceMethod";
+			this.m_ReplaceMethodTable.TableName = "ReplaceMethod";
 			// 
 			// m_ReplaceMethodKeyDataColumn
 			// 
@@ -1662,9 +1662,9 @@ namespace ReplaceSource
 			this.m_ReplaceMethodKeyDataColumn.DataType = typeof(int);
 			this.m_ReplaceMethodKeyDataColumn.DefaultValue = 0;
 			// 
-			// m_ReplaceMethoNameDataColumn
+			// m_ReplaceMethodNameDataColumn
 			// 
-			this.m_ReplaceMethoNameDataColumn.ColumnName = "ReplaceMethoNameColumn";
+			this.m_ReplaceMethodNameDataColumn.ColumnName = "ReplaceMethodNameColumn";
 			// 
 			// dataTable1
 			// 
@@ -1726,22 +1726,22 @@ namespace ReplaceSource
 			// 
 			// m_Exepanel
 			// 
-			this.m_Exepanel.Controls.Add(this.m_SavLoaPanel);
+			this.m_Exepanel.Controls.Add(this.m_SaveLoadPanel);
 			this.m_Exepanel.Controls.Add(this.m_CancelButton);
 			resources.ApplyResources(this.m_Exepanel, "m_Exepanel");
 			this.m_Exepanel.Name = "m_Exepanel";
 			// 
-			// m_SavLoaPanel
+			// m_SaveLoadPanel
 			// 
-			this.m_SavLoaPanel.Controls.Add(this.m_OutResultPanel);
-			this.m_SavLoaPanel.Controls.Add(this.m_ReplaceMethodGroupBox);
-			this.m_SavLoaPanel.Controls.Add(this.m_OutPutResultCheckBox);
-			this.m_SavLoaPanel.Controls.Add(this.m_ClearListButton);
-			this.m_SavLoaPanel.Controls.Add(this.m_SaveListButton);
-			this.m_SavLoaPanel.Controls.Add(this.m_LoadReplaceListButton);
-			this.m_SavLoaPanel.Controls.Add(this.m_ExxcuteButton);
-			resources.ApplyResources(this.m_SavLoaPanel, "m_SavLoaPanel");
-			this.m_SavLoaPanel.Name = "m_SavLoaPanel";
+			this.m_SaveLoadPanel.Controls.Add(this.m_OutResultPanel);
+			this.m_SaveLoadPanel.Controls.Add(this.m_ReplaceMethodGroupBox);
+			this.m_SaveLoadPanel.Controls.Add(this.m_OutPutResultCheckBox);
+			this.m_SaveLoadPanel.Controls.Add(this.m_ClearListButton);
+			this.m_SaveLoadPanel.Controls.Add(this.m_SaveListButton);
+			this.m_SaveLoadPanel.Controls.Add(this.m_LoadReplaceListButton);
+			this.m_SaveLoadPanel.Controls.Add(this.m_ExecuteButton);
+			resources.ApplyResources(this.m_SaveLoadPanel, "m_SaveLoadPanel");
+			this.m_SaveLoadPanel.Name = "m_SaveLoadPanel";
 			// 
 			// m_OutResultPanel
 			// 
@@ -1782,8 +1782,8 @@ namespace ReplaceSource
 			// 
 			// m_SetAllReplaceMethodDropDownComboBox1
 			// 
-			this.m_SetAllReplaceMethodDropDownComboBox1.DataSource = this.m_ReplaceMethodDable;
-			this.m_SetAllReplaceMethodDropDownComboBox1.DisplayMember = "ReplaceMethoNameColumn";
+			this.m_SetAllReplaceMethodDropDownComboBox1.DataSource = this.m_ReplaceMethodTable;
+			this.m_SetAllReplaceMethodDropDownComboBox1.DisplayMember = "ReplaceMethodNameColumn";
 			this.m_SetAllReplaceMethodDropDownComboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_SetAllReplaceMethodDropDownComboBox1.FormattingEnabled = true;
 			resources.ApplyResources(this.m_SetAllReplaceMethodDropDownComboBox1, "m_SetAllReplaceMethodDropDownComboBox1");
@@ -1827,12 +1827,12 @@ namespace ReplaceSource
 			this.m_LoadReplaceListButton.UseVisualStyleBackColor = true;
 			this.m_LoadReplaceListButton.Click += new System.EventHandler(this.LoadXmlButton_Click);
 			// 
-			// m_ExxcuteButton
+			// m_ExecuteButton
 			// 
-			resources.ApplyResources(this.m_ExxcuteButton, "m_ExxcuteButton");
-			this.m_ExxcuteButton.Name = "m_ExxcuteButton";
-			this.m_ExxcuteButton.UseVisualStyleBackColor = true;
-			this.m_ExxcuteButton.Click += new System.EventHandler(this.ExeButton_Click);
+			resources.ApplyResources(this.m_ExecuteButton, "m_ExecuteButton");
+			this.m_ExecuteButton.Name = "m_ExecuteButton";
+			this.m_ExecuteButton.UseVisualStyleBackColor = true;
+			this.m_ExecuteButton.Click += new System.EventHandler(this.ExeButton_Click);
 			// 
 			// m_CancelButton
 			// 
@@ -1914,18 +1914,18 @@ namespace ReplaceSource
 			this.m_FileListGroupBox.ResumeLayout(false);
 			this.FileKindGroupBox.ResumeLayout(false);
 			this.m_EncodeGroupBox.ResumeLayout(false);
-			this.m_ReplaceMethodSetingPanel.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.m_RaplaceDataGridView)).EndInit();
+			this.m_ReplaceMethodSettingPanel.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.m_ReplaceDataGridView)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.m_DataSet)).EndInit();
-			this.m_RaplaceDataGridView.DataMember = "ReplaceTable";
-			this.m_RaplaceDataGridView.DataSource = this.m_DataSet;
+			this.m_ReplaceDataGridView.DataMember = "ReplaceTable";
+			this.m_ReplaceDataGridView.DataSource = this.m_DataSet;
 			((System.ComponentModel.ISupportInitialize)(this.m_ReplaceTable)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.m_ReplaceMethodDable)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.m_ReplaceMethodTable)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.dataTable1)).EndInit();
 			this.m_ContextMenuStrip.ResumeLayout(false);
 			this.m_Exepanel.ResumeLayout(false);
-			this.m_SavLoaPanel.ResumeLayout(false);
-			this.m_SavLoaPanel.PerformLayout();
+			this.m_SaveLoadPanel.ResumeLayout(false);
+			this.m_SaveLoadPanel.PerformLayout();
 			this.m_OutResultPanel.ResumeLayout(false);
 			this.m_OutResultPanel.PerformLayout();
 			this.m_ReplaceMethodGroupBox.ResumeLayout(false);

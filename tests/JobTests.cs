@@ -17,14 +17,14 @@ public class JobTests : WindowTest
 	[Fact]
 	public void StartFillsTheEncodingsFileKindsAndMethods()
 	{
-		ComboBox encodings = Get<ComboBox>("m_EnCodecomboBox");
+		ComboBox encodings = Get<ComboBox>("m_EncodeComboBox");
 		Assert.NotEmpty(encodings.Items);
-		Assert.Equal(Get<ArrayList>("m_EncodIndexList").Count, encodings.Items.Count);
+		Assert.Equal(Get<ArrayList>("m_EncodeIndexList").Count, encodings.Items.Count);
 		Assert.Equal(0, encodings.SelectedIndex);
 		ComboBox kinds = Get<ComboBox>("m_FileKindComboBox");
 		Assert.Equal(7, kinds.Items.Count);
 		Assert.Equal(0, kinds.SelectedIndex);
-		Assert.Equal(Methods, Get<DataTable>("m_ReplaceMethodDable").Rows.Cast<DataRow>().Select(r => r["ReplaceMethoNameColumn"]));
+		Assert.Equal(Methods, Get<DataTable>("m_ReplaceMethodTable").Rows.Cast<DataRow>().Select(r => r["ReplaceMethodNameColumn"]));
 		Assert.Equal(Methods[0], Get<ComboBox>("m_SetAllReplaceMethodDropDownComboBox1").Text);
 	}
 
@@ -35,7 +35,7 @@ public class JobTests : WindowTest
 		Write("c.txt", "x");
 		Get<ComboBox>("m_FileKindComboBox").Text = "*.cs;*.h";
 		Answer(d => { Get<FolderBrowserDialog>("m_FolderBrowserDialog").SelectedPath = Dir; return DialogResult.OK; });
-		Click("m_AddFloderButton");
+		Click("m_AddFolderButton");
 		Assert.Equal(new[] { cs, h }, FileNames);
 	}
 
@@ -55,11 +55,11 @@ public class JobTests : WindowTest
 		string cs = Write("tree/a.cs", "x"), txt = Write("b.txt", "x");
 		Write("tree/c.txt", "x");
 		DragEventArgs files = Drop(Path.Combine(Dir, "tree"), txt), text = new DragEventArgs(new DataObject("plain text"), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
-		Call(Form, "FIleList_DragEnter", Files, files);
-		Call(Form, "FIleList_DragEnter", Files, text);
+		Call(Form, "FileList_DragEnter", Files, files);
+		Call(Form, "FileList_DragEnter", Files, text);
 		Assert.Equal(DragDropEffects.Copy, files.Effect);
 		Assert.Equal(DragDropEffects.None, text.Effect);
-		Call(Form, "FIleList_DragDrop", Files, files);
+		Call(Form, "FileList_DragDrop", Files, files);
 		Assert.Equal(new[] { cs, txt }, FileNames);
 	}
 
@@ -68,7 +68,7 @@ public class JobTests : WindowTest
 	{
 		Files.Items.Add("a");
 		Files.Items.Add("b");
-		Click("m_ClaerFileListButton");
+		Click("m_ClearFileListButton");
 		Assert.Empty(FileNames);
 	}
 
@@ -138,7 +138,7 @@ public class JobTests : WindowTest
 		Answer(FileName(Path.Combine(Dir, "list.xml"), "Open"));
 		Click("m_LoadReplaceListButton");
 		Assert.Equal(new object[] { "foo", "bar", 1 }, List.Rows.Cast<DataRow>().Single().ItemArray);
-		Call(Form, "RaplaceDataGridView_DragDrop", null, Drop(Path.Combine(Dir, "other.xml")));
+		Call(Form, "ReplaceDataGridView_DragDrop", null, Drop(Path.Combine(Dir, "other.xml")));
 		Assert.Equal(new object[] { "other", "row", 0 }, List.Rows.Cast<DataRow>().Single().ItemArray);
 	}
 
@@ -185,7 +185,7 @@ public class JobTests : WindowTest
 		Files.Items.Add(second);
 		List.Rows.Add("foo", "bar", 0);
 		Get<CheckBox>("m_OutPutResultCheckBox").Checked = false;
-		Click("m_ExxcuteButton");
+		Click("m_ExecuteButton");
 		Assert.Equal(new[] { Texts.GetString("ConfirmToCancel"), Texts.GetString("TheEndMessage") }, Messages);
 		// The file the Cancel stopped in is left as it was.
 		Assert.Equal(new[] { "foo\nfoo\n", "foo\n" }, new[] { File.ReadAllText(first), File.ReadAllText(second) });
@@ -204,7 +204,7 @@ public class JobTests : WindowTest
 		Files.Items.Add(file);
 		List.Rows.Add("foo", "bar", 0);
 		Answer(OK);
-		Assert.Equal(html, Opened(() => Click("m_ExxcuteButton")));
+		Assert.Equal(html, Opened(() => Click("m_ExecuteButton")));
 		Assert.Contains("a.txt 1", File.ReadAllText(html));
 	}
 
@@ -213,15 +213,15 @@ public class JobTests : WindowTest
 	{
 		Encoding[] all = Get<Encoding[]>("m_EncodeList");
 		int shiftJis = ChooseOtherEncoding("shift_jis");
-		ComboBox encodings = Get<ComboBox>("m_EnCodecomboBox");
+		ComboBox encodings = Get<ComboBox>("m_EncodeComboBox");
 		string[] items = encodings.Items.Cast<string>().ToArray();
 		Assert.Equal(all[shiftJis].EncodingName, encodings.Text);
 		Form.Close();
 		Open();
-		encodings = Get<ComboBox>("m_EnCodecomboBox");
+		encodings = Get<ComboBox>("m_EncodeComboBox");
 		Assert.Equal(items, encodings.Items.Cast<string>());
 		Assert.Equal(all[shiftJis].EncodingName, encodings.Text);
-		Assert.Equal(shiftJis, Get<ArrayList>("m_EncodIndexList")[encodings.SelectedIndex]);
+		Assert.Equal(shiftJis, Get<ArrayList>("m_EncodeIndexList")[encodings.SelectedIndex]);
 	}
 
 	[Fact]
@@ -276,11 +276,11 @@ public class JobTests : WindowTest
 	public void ControlsAndGridCellsHaveTooltips()
 	{
 		ToolTip tips = Get<ToolTip>("m_ToolTip");
-		Assert.Equal(Texts.GetString("ToolTipStartExe"), tips.GetToolTip(Get<Button>("m_ExxcuteButton")));
+		Assert.Equal(Texts.GetString("ToolTipStartExe"), tips.GetToolTip(Get<Button>("m_ExecuteButton")));
 		Assert.Equal(Texts.GetString("ToolTipFileList"), tips.GetToolTip(Files));
 		var cell = (DataGridViewCellToolTipTextNeededEventArgs)Activator.CreateInstance(typeof(DataGridViewCellToolTipTextNeededEventArgs),
 			System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new object[] { "", 0, 1 }, null);
-		Call(Form, "RaplaceDataGridView_CellToolTipTextNeeded", null, cell);
+		Call(Form, "ReplaceDataGridView_CellToolTipTextNeeded", null, cell);
 		Assert.Equal(Texts.GetString("ToolTipReplaceMethodList"), cell.ToolTipText);
 	}
 }

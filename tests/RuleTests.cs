@@ -89,12 +89,12 @@ public class RuleTests : WindowTest
 		string file = Write("a.txt", "foo\n");
 		List.Rows.Add("foo", "bar", Word);
 		Answer(OK, OK, OK);
-		Click("m_ExxcuteButton");
+		Click("m_ExecuteButton");
 		Files.Items.Add(file);
 		List.Clear();
-		Click("m_ExxcuteButton");
+		Click("m_ExecuteButton");
 		List.Rows.Add("foo", "bar", Word);
-		Click("m_ExxcuteButton");
+		Click("m_ExecuteButton");
 		Assert.Equal(new[] { "NoFileError", "NoReplaceList", "MessageSaveFile" }.Select(Texts.GetString), Messages);
 		Assert.Equal("foo\n", File.ReadAllText(file));
 	}

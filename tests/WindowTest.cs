@@ -54,7 +54,7 @@ public abstract class WindowTest : IDisposable
 	protected void Click(string button) => Get<Button>(button).PerformClick();
 	protected ListView Files => Get<ListView>("m_FilelistView");
 	protected DataTable List => Get<DataTable>("m_ReplaceTable");
-	protected DataGridView Grid => Get<DataGridView>("m_RaplaceDataGridView");
+	protected DataGridView Grid => Get<DataGridView>("m_ReplaceDataGridView");
 	protected string[] FileNames => Files.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
 
 	protected string Write(string name, string text, Encoding encoding = null)
@@ -144,6 +144,6 @@ public abstract class WindowTest : IDisposable
 		Get<TextBox>("m_OutResultFileDrop_DragTextBox").Text = result;
 		Get<CheckBox>("m_AutoOpenCheckBox").Checked = false;
 		Answer(OK);
-		Click("m_ExxcuteButton");
+		Click("m_ExecuteButton");
 	}
 }
