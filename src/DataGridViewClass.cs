@@ -14,10 +14,10 @@ namespace ReplaceSource
 
         public DataGridViewClass()
         {
-            RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(RowPostPaintobject);
+            RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(DataGridViewClass_RowPostPaint);
         }
 
-        public void RowPostPaintobject(object sender, DataGridViewRowPostPaintEventArgs e)
+        public void DataGridViewClass_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             // The width leaves a 4-pixel gap before the header edge, so a 41-pixel header gives
             // text 37 pixels.

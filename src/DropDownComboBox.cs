@@ -8,7 +8,7 @@ namespace ReplaceSource
         protected override void OnDropDown(EventArgs e)
         {
         string newString;
-        System.Drawing.Rectangle s = Screen.PrimaryScreen.Bounds;
+        System.Drawing.Rectangle screenBounds = Screen.PrimaryScreen.Bounds;
         System.Drawing.Graphics graphics = this.CreateGraphics();
 
         for (int i = 0; i < Items.Count; i++)
@@ -19,7 +19,7 @@ namespace ReplaceSource
                 {
                     // The list only ever widens and is capped at the primary screen width, so a
                     // 2400-pixel entry on a 1920-pixel screen gives 1920.
-                    this.DropDownWidth = Math.Min(s.Width,width);
+                    this.DropDownWidth = Math.Min(screenBounds.Width,width);
                 }
         }
         graphics.Dispose();

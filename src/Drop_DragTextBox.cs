@@ -6,11 +6,11 @@ namespace ReplaceSource
     {
         public Drop_DragTextBox()
         {
-            this.DragDrop += new System.Windows.Forms.DragEventHandler(this.textBox2_DragDrop);
-            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.textBox2_DragEnter);
+            this.DragDrop += new System.Windows.Forms.DragEventHandler(this.Drop_DragTextBox_DragDrop);
+            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.Drop_DragTextBox_DragEnter);
         }
 
-        private void textBox2_DragDrop(object sender, DragEventArgs e)
+        private void Drop_DragTextBox_DragDrop(object sender, DragEventArgs e)
         {
             // When several files are dropped together, only the first path is shown.
             if (((string[])e.Data.GetData(DataFormats.FileDrop)).GetLength(0) > 0)
@@ -23,7 +23,7 @@ namespace ReplaceSource
         /// Only file drops get the Copy effect. Anything else shows None, so a drop can complete
         /// only with a file list.
         /// </summary>
-        private void textBox2_DragEnter(object sender, DragEventArgs e)
+        private void Drop_DragTextBox_DragEnter(object sender, DragEventArgs e)
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
                 e.Effect = DragDropEffects.Copy;

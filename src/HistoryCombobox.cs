@@ -51,7 +51,7 @@ namespace ReplaceSource
 		//----------------------------------------------------------------------
 		// 今のテキストを履歴の先頭に追加して保存する
 		//----------------------------------------------------------------------
-		public void AddHisToCommbox()
+		public void AddHisToCombobox()
 		{
 			string nowText=Text;
 			if(!String.IsNullOrEmpty(nowText))

@@ -151,10 +151,10 @@ namespace ReplaceSource
 					//-------------------------------------
 					// 追加
 					//-------------------------------------
-					for(int file_unm=0;file_unm<file_arry.Length;file_unm++)
+					for(int file_num=0;file_num<file_arry.Length;file_num++)
 					{
 						ListViewItem new_item=new ListViewItem();
-						new_item.Text=file_arry[file_unm];
+						new_item.Text=file_arry[file_num];
 						m_FilelistView.Items.Add(new_item);
 					}
 				}
@@ -228,7 +228,7 @@ namespace ReplaceSource
 		//----------------------------------------------------------------------
 		// 置換え
 		//----------------------------------------------------------------------
-		private void DoReplacement(int Fileunm)
+		private void DoReplacement(int Files_num)
 		{
 			StreamWriter Result=null;
 			string SaveResultFile="";
@@ -258,7 +258,7 @@ namespace ReplaceSource
 					//--------------
 					// 進行状況
 					//--------------
-					m_progressBarUserControl.TotalProgressNum=(uint)Fileunm;
+					m_progressBarUserControl.TotalProgressNum=(uint)Files_num;
 					m_progressBarUserControl.FinishProgressNum=0;
 					// Only processed files advance this count. Checked files count in the total
 					// but are skipped.
@@ -268,27 +268,27 @@ namespace ReplaceSource
 					//--------
 					// 出力
 					//--------
-					ArrayList ReplaceTyep=new ArrayList();
+					ArrayList ReplaceType=new ArrayList();
 					ArrayList SearchStr=new ArrayList();
 					ArrayList ReplaceStr=new ArrayList();
-					ChangeSpecialWord(m_ReplaceTable,ref SearchStr ,ref ReplaceStr,ref ReplaceTyep);
-					int ReplaceWordNum=ReplaceTyep.Count;
+					ChangeSpecialWord(m_ReplaceTable,ref SearchStr ,ref ReplaceStr,ref ReplaceType);
+					int ReplaceWordNum=ReplaceType.Count;
 
-					for(int Nowfile_unm=0;Nowfile_unm<Fileunm;Nowfile_unm++)
+					for(int Nowfile_num=0;Nowfile_num<Files_num;Nowfile_num++)
 					{
 						//-------------------------------
 						// To Exclude?
 						//-------------------------------
-						if(m_FilelistView.Items[Nowfile_unm].Checked==false)
+						if(m_FilelistView.Items[Nowfile_num].Checked==false)
 						{
-							string file_arry=m_FilelistView.Items[Nowfile_unm].SubItems[0].Text;
+							string file_name=m_FilelistView.Items[Nowfile_num].SubItems[0].Text;
 							//---------------
 							// 読み込み
 							//---------------
 							// The file is read and written in the encoding chosen in m_EncodeComboBox;
 							// its entry in m_EncodeIndexList is the position in m_EncodeList.
 							Encoding encoding=m_EncodeList[(int)m_EncodeIndexList[m_EncodeComboBox.SelectedIndex]];
-							StreamReader input=new StreamReader(file_arry,encoding);
+							StreamReader input=new StreamReader(file_name,encoding);
 							StreamWriter output=new StreamWriter(outfilename, false, encoding);
 
 							//---------------
@@ -311,14 +311,14 @@ namespace ReplaceSource
 								{
 									string After=ReplaceWord((string)SearchStr[ReplaceWordIndex] ,
 										(string)ReplaceStr[ReplaceWordIndex],
-										(eReplaceMethod)ReplaceTyep[ReplaceWordIndex],
+										(eReplaceMethod)ReplaceType[ReplaceWordIndex],
 										lineText);
 
-									FileisChanged|=WriteToResultFile(IsSaveResult,LineNo,Result,file_arry,
+									FileisChanged|=WriteToResultFile(IsSaveResult,LineNo,Result,file_name,
 										ref lineText,After,
 										(string)SearchStr[ReplaceWordIndex] ,
 										(string)ReplaceStr[ReplaceWordIndex],
-										(eReplaceMethod)ReplaceTyep[ReplaceWordIndex]);
+										(eReplaceMethod)ReplaceType[ReplaceWordIndex]);
 									// The work runs on the UI thread, so this is the only point
 									// where a Cancel click can be handled.
 									Application.DoEvents();
@@ -346,7 +346,7 @@ namespace ReplaceSource
 							{
 								// Unchanged files, and the file a Cancel stopped in, are never
 								// touched, so they keep their bytes and timestamps.
-								File.Copy(outfilename,file_arry,true);
+								File.Copy(outfilename,file_name,true);
 							}
 
 							//-----------
@@ -422,7 +422,7 @@ namespace ReplaceSource
 		// 特殊文字の置き換え
 		//----------------------------------------------------------------------
 		private void ChangeSpecialWord(DataTable ReplaceTable,ref ArrayList SearchStr,
-										ref ArrayList ReplaceStr,ref ArrayList ReplaceTyep)
+										ref ArrayList ReplaceStr,ref ArrayList ReplaceType)
 		{
 			// specialWord and changedspecialWord are parallel arrays. Entry i of the first is
 			// replaced by entry i of the second, so both must keep the same length and order.
@@ -482,14 +482,14 @@ namespace ReplaceSource
 					//-----------------
 					// 正規表現
 					//-----------------
-					ReplaceTyep.Add((eReplaceMethod)ReplaceTable.Rows[Record_Index][m_ReplaceMethodColumn]);
+					ReplaceType.Add((eReplaceMethod)ReplaceTable.Rows[Record_Index][m_ReplaceMethodColumn]);
 					//--------------
 					// Search文字の置き換え
 					//--------------
 					int LastIndex=SearchStr.Count-1;
 					// Only word-mode rows are rewritten here. Regular expression rows are used as
 					// typed, and plain-text rows go to string.Replace unchanged.
-					if((eReplaceMethod)ReplaceTyep[LastIndex]==eReplaceMethod.eWord)
+					if((eReplaceMethod)ReplaceType[LastIndex]==eReplaceMethod.eWord)
 					{
 
 						//--------
@@ -522,10 +522,10 @@ namespace ReplaceSource
 		//----------------------------------------------------------------------
 		// 置き換え
 		//----------------------------------------------------------------------
-		private string ReplaceWord(string SearchStr,string ReplaceStr,eReplaceMethod ReplaceTyep,string lineText)
+		private string ReplaceWord(string SearchStr,string ReplaceStr,eReplaceMethod ReplaceType,string lineText)
 		{
 			string Output;
-			if(ReplaceTyep==eReplaceMethod.eWord||ReplaceTyep==eReplaceMethod.eRegularExpress)
+			if(ReplaceType==eReplaceMethod.eWord||ReplaceType==eReplaceMethod.eRegularExpress)
 			{
 				// 置き換え
 				Regex reg = new Regex(SearchStr);
@@ -542,11 +542,11 @@ namespace ReplaceSource
 		//----------------------------------------------------------------------
 		// Resultを出力
 		//----------------------------------------------------------------------
-		private bool WriteToResultFile(eSaveResultFormat IsSaveResult,uint LineNo,StreamWriter Result,string file_arry,ref string lineText,
+		private bool WriteToResultFile(eSaveResultFormat IsSaveResult,uint LineNo,StreamWriter Result,string file_name,ref string lineText,
 			string After,
 			string SearchString,
 			string ReplaceString,
-			eReplaceMethod ReplaceTyep)
+			eReplaceMethod ReplaceType)
 		{
 			//-----------------
 			// Result
@@ -564,7 +564,7 @@ namespace ReplaceSource
 						string outputString;
 						// Each row has the form path(line),"before","after". Example:
 						// C:\a.txt(3),"foo x","bar x".
-						outputString=file_arry+"("+LineNo.ToString()+"),\""+lineText+"\",\""+After+"\"";
+						outputString=file_name+"("+LineNo.ToString()+"),\""+lineText+"\",\""+After+"\"";
 						
 						Result.WriteLine(outputString);
 					}
@@ -581,12 +581,12 @@ namespace ReplaceSource
 						Result.WriteLine("          <td >");
 
 						string outputString;
-						outputString="               <a href=\""+file_arry+"\">"+file_arry+" "+LineNo.ToString();
+						outputString="               <a href=\""+file_name+"\">"+file_name+" "+LineNo.ToString();
 
 						Result.WriteLine(outputString);
 						Result.WriteLine("          </td >");
 						Result.WriteLine("          <td >");
-						if(ReplaceTyep==eReplaceMethod.eWord)
+						if(ReplaceType==eReplaceMethod.eWord)
 						{
 							outputString=
 								"              "+lineText;
@@ -604,7 +604,7 @@ namespace ReplaceSource
 						}
 						else
 						{
-							if(ReplaceTyep==eReplaceMethod.eRegularExpress)
+							if(ReplaceType==eReplaceMethod.eRegularExpress)
 							{
 								outputString=
 									"              "+lineText;
@@ -704,9 +704,9 @@ namespace ReplaceSource
 						//----------------
 						// HTMLが必要
 						//----------------
-						string Extantion=Path.GetExtension(SaveResultFile).ToUpper();
-						if(Extantion==(".HTML")
-							||Extantion==(".HTM"))
+						string Extension=Path.GetExtension(SaveResultFile).ToUpper();
+						if(Extension==(".HTML")
+							||Extension==(".HTM"))
 						{
 							IsSaveResult=eSaveResultFormat.eSaveASHtml;
 							//----------
@@ -813,8 +813,8 @@ namespace ReplaceSource
 			//--------------------------
 			// ループを回す
 			//--------------------------
-			int NumDroped=fileNames.Length;
-			for(int i=0;i<NumDroped;i++)
+			int NumDropped=fileNames.Length;
+			for(int i=0;i<NumDropped;i++)
 			{
 				// Dropped folders are expanded with the file kind patterns. Dropped files are
 				// added whatever their extension.
@@ -830,10 +830,10 @@ namespace ReplaceSource
 						//-------------------------------------
 						// リストに追加
 						//-------------------------------------
-						for(int file_unm=0;file_unm<file_arry.Length;file_unm++)
+						for(int file_num=0;file_num<file_arry.Length;file_num++)
 						{
 							ListViewItem new_item=new ListViewItem();
-							new_item.Text=file_arry[file_unm];
+							new_item.Text=file_arry[file_num];
 							m_FilelistView.Items.Add(new_item);
 
 						}
@@ -1067,7 +1067,7 @@ namespace ReplaceSource
 			//------------------
 			// 履歴を に追加する
 			//------------------
-			m_FileKindComboBox.AddHisToCommbox();
+			m_FileKindComboBox.AddHisToCombobox();
 			SaveCommandHisToRegistry();
 		}
 
@@ -1090,7 +1090,7 @@ namespace ReplaceSource
 		//----------------------------------------------------------------------
 		// クリップボードから貼り付ける
 		//----------------------------------------------------------------------
-		private void PasteClipBoardToTable(DataTable ViewDataTable ,DataColumn GammaDataColumn)
+		private void PasteClipBoardToTable(DataTable ViewDataTable ,DataColumn PasteDataColumn)
 		{
 			StringReader stringReader=null;
 			try
@@ -1121,12 +1121,12 @@ namespace ReplaceSource
 						// row. New rows take the column defaults: search " " and method 0 (word).
 						if(index<Row_Max)
 						{
-							ViewDataTable.Rows[index][GammaDataColumn]=stringLineReader;
+							ViewDataTable.Rows[index][PasteDataColumn]=stringLineReader;
 						}
 						else
 						{
 							DataRow new_row=ViewDataTable.NewRow();
-							new_row[GammaDataColumn]=stringLineReader;
+							new_row[PasteDataColumn]=stringLineReader;
 							ViewDataTable.Rows.Add(new_row);
 						}
 						++index;
@@ -1149,8 +1149,8 @@ namespace ReplaceSource
 		//----------------------------------------------------------------------
 		private void VersionToolStripMenuItem1_Click(object sender, System.EventArgs e)
 		{
-			VersionForm versonForm=new VersionForm();
-			versonForm.ShowDialog();
+			VersionForm versionForm=new VersionForm();
+			versionForm.ShowDialog();
 		}
 
 
@@ -1236,10 +1236,10 @@ namespace ReplaceSource
 		//------------------------
 		private void HelpToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			string startProdcut=Application.StartupPath;
+			string startupPath=Application.StartupPath;
 			string findingPath=Path.DirectorySeparatorChar+"Properties"+Path.DirectorySeparatorChar;
 
-			string nowCuture;
+			string nowCulture;
 			// The LCIDs below select the "ja" or "zh" help file, and any other culture gets "en".
 			// Example path: <startup>\Properties\jaHelp.pdf. Nothing happens if the file is
 			// missing.
@@ -1248,7 +1248,7 @@ namespace ReplaceSource
 				case 17:
 				case 1041:
 					{
-						nowCuture="ja";
+						nowCulture="ja";
 						break;
 					}
 				case	2052:
@@ -1260,17 +1260,17 @@ namespace ReplaceSource
 				case	30724:
 				case	31748:
 					{
-						nowCuture="zh";
+						nowCulture="zh";
 						break;
 					}
 				default:
 					{
-						nowCuture="en";
+						nowCulture="en";
 						break;
 					}
 
 			}
-			string findingFile=startProdcut+findingPath+nowCuture+"Help.pdf";
+			string findingFile=startupPath+findingPath+nowCulture+"Help.pdf";
 			if(File.Exists(findingFile)==true)
 			{
 				OpenDocument(findingFile);
@@ -1305,11 +1305,11 @@ namespace ReplaceSource
 		private void DeleteButton_Click(object sender, System.EventArgs e)
 		{
 			// Walking backwards keeps the indexes still to be visited valid after RemoveAt.
-			for(int file_unm=m_FilelistView.Items.Count-1;file_unm>=0;file_unm--)
+			for(int file_num=m_FilelistView.Items.Count-1;file_num>=0;file_num--)
 			{
-				if(m_FilelistView.Items[file_unm].Checked==true)
+				if(m_FilelistView.Items[file_num].Checked==true)
 				{
-					m_FilelistView.Items.RemoveAt(file_unm);
+					m_FilelistView.Items.RemoveAt(file_num);
 				}
 			}
 		}

@@ -196,7 +196,7 @@ public class JobTests : WindowTest
 	{
 		string file = Write("a.txt", "foo\n"), html = Path.Combine(Dir, "result.html");
 		TextBox name = Get<TextBox>("m_OutResultFileDrop_DragTextBox");
-		Call(name, "textBox2_DragDrop", name, Drop(Path.Combine(Dir, "dropped.csv"), file));
+		Call(name, "Drop_DragTextBox_DragDrop", name, Drop(Path.Combine(Dir, "dropped.csv"), file));
 		Assert.Equal(Path.Combine(Dir, "dropped.csv"), name.Text);
 		Answer(FileName(html, "Save"));
 		Click("m_OutResultButton");
