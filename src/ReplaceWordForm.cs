@@ -732,12 +732,10 @@ namespace ReplaceSource
 							Result.WriteLine("              "+Properties.Resources.ResultFilePath);
 							Result.WriteLine("          </td >");
 							Result.WriteLine("          <td >");
-							string BeforeReplace="              "+Properties.Resources.BeforeReplaceWord;
-							string AfterReplace="              "+Properties.Resources.AfterReplaceWord;
-							Result.WriteLine(BeforeReplace);
+							Result.WriteLine("              "+Properties.Resources.BeforeReplaceWord);
 							Result.WriteLine("          </td >");
 							Result.WriteLine("          <td >");
-							Result.WriteLine(AfterReplace);
+							Result.WriteLine("              "+Properties.Resources.AfterReplaceWord);
 							Result.WriteLine("          </td >");
 							//----------
 							// end </tr>
@@ -808,7 +806,7 @@ namespace ReplaceSource
 			string[] fileNames =
 				(string[])e.Data.GetData(DataFormats.FileDrop);
 
-			string[] file_kind=m_FileKindComboBox.Text.Split(new Char[] {';'});;
+			string[] file_kind=m_FileKindComboBox.Text.Split(new Char[] {';'});
 
 			//--------------------------
 			// ループを回す
@@ -873,8 +871,7 @@ namespace ReplaceSource
 			m_EncodeList=new Encoding[encodings.Length];
 			for(int EncodeList_Index=0;EncodeList_Index<encodings.Length;EncodeList_Index++)
 			{
-				Encoding encoding=encodings[EncodeList_Index].GetEncoding();
-				m_EncodeList[EncodeList_Index]=encoding;
+				m_EncodeList[EncodeList_Index]=encodings[EncodeList_Index].GetEncoding();
 			}
 
 			//----------------------------
@@ -994,7 +991,7 @@ namespace ReplaceSource
 						//------------------
 						// エンコード追加
 						//------------------
-						for(uint i=0;i<ItemNum;i++)
+						for(int i=0;i<ItemNum;i++)
 						{
 							string EncodeString	=M_ENCODE_REG_KEY+i.ToString();
 							// The cast to int holds because SaveCommandHisToRegistry stores these
@@ -1035,12 +1032,12 @@ namespace ReplaceSource
 						//----------------
 						// Encode情報をセットする
 						//----------------
-						for(uint i=0;i<m_EncodeIndexList.Count;i++)
+						for(int i=0;i<m_EncodeIndexList.Count;i++)
 						{
 							// Values left from an earlier, longer list are not removed. They are
 							// ignored because loading reads only EncodedNUM entries.
 							string EncodeString=M_ENCODE_REG_KEY+i.ToString();
-							encodeKey.SetValue(EncodeString,m_EncodeIndexList[(int)i]);
+							encodeKey.SetValue(EncodeString,m_EncodeIndexList[i]);
 						}
 						//----------------
 						// 今の值
