@@ -1209,7 +1209,7 @@ namespace ReplaceSource
 			//----------------
 			// フィルターの設定
 			//----------------
-			saveFileDialog.Title=Properties.Resources.SaveDlGTitle;
+			saveFileDialog.Title=Properties.Resources.SaveDlgTitle;
 			saveFileDialog.Filter="HTML File|*.html;*.htm|CSV File|*.csv";
 
 			if(	String.IsNullOrEmpty(m_OutResultFileDrop_DragTextBox.Text))
