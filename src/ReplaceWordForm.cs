@@ -253,6 +253,9 @@ namespace ReplaceSource
 					// 出力ファイル名の取得
 					//---------------------
 					string outfilename=Path.GetTempFileName();
+					// Every file is read and written in the encoding chosen in m_EncodeComboBox;
+					// its entry in m_EncodeIndexList is the position in m_EncodeList.
+					Encoding encoding=m_EncodeList[(int)m_EncodeIndexList[m_EncodeComboBox.SelectedIndex]];
 
 
 					//--------------
@@ -285,9 +288,6 @@ namespace ReplaceSource
 							//---------------
 							// 読み込み
 							//---------------
-							// The file is read and written in the encoding chosen in m_EncodeComboBox;
-							// its entry in m_EncodeIndexList is the position in m_EncodeList.
-							Encoding encoding=m_EncodeList[(int)m_EncodeIndexList[m_EncodeComboBox.SelectedIndex]];
 							StreamReader input=new StreamReader(file_name,encoding);
 							StreamWriter output=new StreamWriter(outfilename, false, encoding);
 
